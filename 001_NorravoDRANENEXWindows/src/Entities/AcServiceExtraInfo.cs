@@ -1,0 +1,11 @@
+namespace Norravo.DRANENEX.Windows.Entities
+{
+    internal class AcServiceExtraInfo
+    {
+        #region Public Members
+
+        public bool IsClosing { get; set; }
+
+        #endregion
+    }
+}

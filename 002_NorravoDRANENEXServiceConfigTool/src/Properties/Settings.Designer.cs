@@ -1,0 +1,37 @@
+namespace Norravo.DRANENEX.ServiceConfigTool.Properties {
+  
+  
+  [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+  [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "10.0.0.0")]
+  internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase {
+    
+    private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+    
+    public Settings() {
+    }
+
+    private void SettingChangingEventHandler(object sender, global::System.Configuration.SettingChangingEventArgs e) {}
+    
+    private void SettingsSavingEventHandler(object sender, global::System.ComponentModel.CancelEventArgs e) {}
+    
+    public static Settings Default {
+      get {
+        return defaultInstance;
+      }
+    }
+    
+    [global::System.Configuration.UserScopedSettingAttribute()]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Configuration.DefaultSettingValueAttribute("en-US")]
+    [global::System.Configuration.SettingsManageabilityAttribute(global::System.Configuration.SettingsManageability.Roaming)]
+    [global::System.Configuration.SettingsProvider(typeof(PFSettingsProvider))]
+    public string Language {
+      get {
+        return ((string)(this["Language"]));
+      }
+      set {
+        this["Language"] = value;
+      }
+    }
+  }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Norravo.DRANENEX.Shared.Connection
+{
+    public class InvalidProtocolResponseException : Exception
+    {
+        public InvalidProtocolResponseException(string message): base(message)
+        {
+        }
+    }
+}
