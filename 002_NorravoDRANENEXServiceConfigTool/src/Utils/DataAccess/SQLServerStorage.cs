@@ -43,6 +43,15 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils.DataAccess
             return string.Empty;
         }
 
+        public ConfigToolError ExportDatabase(System.IO.Stream stream)
+        {
+            StringBuilder sql = new StringBuilder();
+            sql.AppendLine("/*** DRANENEX Service Database ***/");
+            sql.AppendLine();
+            sql.AppendLine("/*** END ***/");
+            return ConfigToolError.NoError;
+        }
+
         /// <summary>
         /// checks if password hash column exists in Users table
         /// </summary>
