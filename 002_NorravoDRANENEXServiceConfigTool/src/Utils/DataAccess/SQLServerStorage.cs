@@ -43,12 +43,12 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils.DataAccess
             return string.Empty;
         }
 
+        /// <summary>
+        /// Writes nothing to the stream, as SQLiteStorage's does; the export goes through
+        /// IImportExport.
+        /// </summary>
         public ConfigToolError ExportDatabase(System.IO.Stream stream)
         {
-            StringBuilder sql = new StringBuilder();
-            sql.AppendLine("/*** DRANENEX Service Database ***/");
-            sql.AppendLine();
-            sql.AppendLine("/*** END ***/");
             return ConfigToolError.NoError;
         }
 
