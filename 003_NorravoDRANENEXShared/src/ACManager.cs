@@ -11,8 +11,8 @@ using Norravo.DRANENEX.Shared.Entities;
 using Norravo.DRANENEX.Shared.Connection;
 using System.Security.AccessControl;
 using Norravo.DRANENEX.Shared.Utils;
-using Norravo.DRANENEX.Shared.Utils.SecureLargeFileTransport;
 using System.Xml.Serialization;
+using ErrorCode = Norravo.DRANENEX.Shared.Entities.ErrorCode;
 
 namespace Norravo.DRANENEX.Shared
 {

@@ -39,19 +39,6 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils {
 		SQLServer = 2
 	}
 
-	namespace BackgroundTasks {
-		public enum TaskType {
-			CheckingConfigFile = 1,
-			RestartingService = 2,
-			TestingConnection = 3,
-			SavingPort = 4,
-			SavingPassword = 5,
-			UpdatingConnection = 6,
-			Export = 7,
-			Import = 8
-		}
-	}
-
 	namespace ImportExport {
 		/// <summary>
 		/// Enumerator for return values of the IImportExport methods

@@ -10,7 +10,6 @@ using log4net;
 using Norravo.DRANENEX.Shared.Utils.Streams;
 using Norravo.DRANENEX.Shared.Crypto;
 using Norravo.DRANENEX.Shared.Utils;
-using Norravo.DRANENEX.Shared.Utils.Extensions;
 
 
 namespace Norravo.DRANENEX.Shared.Connection

@@ -628,6 +628,8 @@ namespace Norravo.DRANENEX.Shared.Entities {
         min,
         
         max,
+        
+        percent,
     }
     
     [System.Serializable()]

@@ -172,7 +172,7 @@ namespace Norravo.DRANENEX.Shared.Entities
                                 TotalFragments = Int64.Parse(notification.operationStatus.statusValue[3]),
                                 Fragmentation = Byte.Parse(notification.operationStatus.statusValue[4])
                             };
-                            drive.Fragmentation = drive.OperationStatus.AnalysisStats.Fragmentation;
+                            drive.Fragmentation = (int)drive.OperationStatus.AnalysisStats.Fragmentation;
                         }
                         FireDFDriveStatusChangedEvent(new DFDriveStatusChangedEventArgs(drive, buildingOperation, buildingStatus, drive.Operation, drive.OperationStatus.Status));
                         break;
@@ -192,7 +192,7 @@ namespace Norravo.DRANENEX.Shared.Entities
                                 TotalFragments = Int64.Parse(notification.operationStatus.statusValue[3]),
                                 Fragmentation = Byte.Parse(notification.operationStatus.statusValue[4])
                             };
-                            drive.Fragmentation = drive.OperationStatus.AnalysisStats.Fragmentation;
+                            drive.Fragmentation = (int)drive.OperationStatus.AnalysisStats.Fragmentation;
                         }
                         FireDFDriveStatusChangedEvent(new DFDriveStatusChangedEventArgs(drive, analysisOperation, analysisStatus, drive.Operation, drive.OperationStatus.Status));
                         break;
@@ -214,7 +214,7 @@ namespace Norravo.DRANENEX.Shared.Entities
                                 TotalFragments = Int64.Parse(notification.operationStatus.statusValue[3]),
                                 Fragmentation = Byte.Parse(notification.operationStatus.statusValue[4])
                             };
-                            drive.Fragmentation = drive.OperationStatus.DefragStats.Fragmentation;
+                            drive.Fragmentation = (int)drive.OperationStatus.DefragStats.Fragmentation;
                         }
                         if (notification.operationStatus.statusValue.Length >= 10)
                         {

@@ -1,5 +1,4 @@
 using Norravo.DRANENEX.Shared.Interfaces;
-using Norravo.DRANENEX.Shared.Resources.Localization;
 
 namespace Norravo.DRANENEX.Shared.Entities
 {

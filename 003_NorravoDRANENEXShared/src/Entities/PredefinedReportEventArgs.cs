@@ -1,5 +1,4 @@
 using System;
-using Norravo.DRANENEX.Shared.Protocol;
 
 namespace Norravo.DRANENEX.Shared.Entities
 {

@@ -1,6 +1,5 @@
 using System;
 using Norravo.DRANENEX.Shared.Interfaces;
-using Norravo.DRANENEX.Shared.Resources.Localization;
 
 namespace Norravo.DRANENEX.Shared.Entities
 {

@@ -2172,6 +2172,77 @@ namespace Norravo.DRANENEX.Shared.Plugins
 
     #region Host priority methods
     /// <summary>
+    /// Reads the process priority of the host into its settings.
+    /// </summary>
+    /// <param name="host">Host.</param>
+    /// <returns>Error code.</returns>
+    public ErrorCode GetHostDFPriority(IDFHost host)
+    {
+      ProtoMessage message = this.DFGetHostProcessPriority(host.Group.Network.AdministratorModel.ACCommunicator, host);
+      ProtoResponseType response = this.InvokeHostPriorityRequest(host, message, RequestAction.DFGetHostProcessPriority);
+
+      if (response == null)
+      {
+        return ErrorCode.InvalidResponse;
+      }
+
+      if (response.Error == ErrorCode.NoError && response.defragglerData != null && response.defragglerData.settings != null)
+      {
+        DFSettings received = new DFSettings(response.defragglerData.settings);
+        if (host.DFSettings != null && host.DFSettings.ApplicationOptions != null && received.ApplicationOptions != null)
+        {
+          host.DFSettings.ApplicationOptions.ProcessPriority = received.ApplicationOptions.ProcessPriority;
+        }
+        else
+        {
+          host.UpdateDFSettings(received);
+        }
+      }
+      return response.Error;
+    }
+
+    /// <summary>
+    /// Sends the process priority held in the host's settings.
+    /// </summary>
+    /// <param name="host">Host.</param>
+    /// <returns>Error code.</returns>
+    public ErrorCode SetHostDFPriority(IDFHost host)
+    {
+      ProtoMessage message = this.DFSetHostProcessPriority(host.Group.Network.AdministratorModel.ACCommunicator, host, host.DFSettings);
+      ProtoResponseType response = this.InvokeHostPriorityRequest(host, message, RequestAction.DFSetHostProcessPriority);
+
+      return response == null ? ErrorCode.InvalidResponse : response.Error;
+    }
+
+    /// <summary>
+    /// Sends a priority request and returns its final response, waiting for it when the service
+    /// answers OperationStarted first.
+    /// </summary>
+    private ProtoResponseType InvokeHostPriorityRequest(IDFHost host, ProtoMessage message, RequestAction action)
+    {
+      RequestIdType requestId = new RequestIdType(message.requests[0].id);
+
+      try
+      {
+        LongTaskManager.Instance.StartTask(requestId);
+        (host as IGeneralHost).FireOperationStartedEvent(action, requestId);
+
+        ProtoResponseType response = this.GetFirstResponse(host.Group.Network.AdministratorModel.ACCommunicator.InvokeRequest2(message));
+        if (response != null && response.Error == ErrorCode.OperationStarted)
+        {
+          LongTaskManager.Instance.GetEvent(requestId).WaitOne(-1);
+          response = LongTaskManager.Instance.GetResponse2(requestId);
+        }
+        return response;
+      }
+      finally
+      {
+        (host as IGeneralHost).FireOperationFinishedEvent(action, requestId);
+        LongTaskManager.Instance.EndTask(requestId);
+      }
+    }
+
+    /// <summary>
     /// Gets the process priority of the host.
     /// </summary>
     /// <param name="host">Host.</param>

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using Norravo.DRANENEX.ServiceConfigTool.Helpers;
 using Norravo.DRANENEX.ServiceConfigTool.Utils;
-using Norravo.DRANENEX.ServiceConfigTool.Utils.BackgroundTasks;
+using Norravo.DRANENEX.Shared.Utils.BackgroundTasks;
 
 namespace Norravo.DRANENEX.ServiceConfigTool.UI.Forms
 {

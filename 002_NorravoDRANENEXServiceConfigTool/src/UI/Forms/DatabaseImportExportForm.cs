@@ -4,7 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using Norravo.DRANENEX.ServiceConfigTool.Helpers;
 using Norravo.DRANENEX.ServiceConfigTool.Utils;
-using Norravo.DRANENEX.ServiceConfigTool.Utils.BackgroundTasks;
+using Norravo.DRANENEX.Shared.Utils.BackgroundTasks;
 using Norravo.DRANENEX.ServiceConfigTool.Utils.ImportExport;
 
 namespace Norravo.DRANENEX.ServiceConfigTool.UI.Forms

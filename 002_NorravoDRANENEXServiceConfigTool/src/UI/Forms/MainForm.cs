@@ -8,7 +8,7 @@ using Norravo.DRANENEX.ServiceConfigTool.Properties;
 using Norravo.DRANENEX.ServiceConfigTool.Utils;
 using Norravo.DRANENEX.ServiceConfigTool.Helpers;
 using Norravo.DRANENEX.ServiceConfigTool.Utils.DataAccess;
-using Norravo.DRANENEX.ServiceConfigTool.Utils.BackgroundTasks;
+using Norravo.DRANENEX.Shared.Utils.BackgroundTasks;
 using Norravo.DRANENEX.ServiceConfigTool.UI.Controls;
 
 namespace Norravo.DRANENEX.ServiceConfigTool.UI.Forms

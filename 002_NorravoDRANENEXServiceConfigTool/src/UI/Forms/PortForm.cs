@@ -1,6 +1,6 @@
 using Norravo.DRANENEX.ServiceConfigTool.Helpers;
 using Norravo.DRANENEX.ServiceConfigTool.Utils;
-using Norravo.DRANENEX.ServiceConfigTool.Utils.BackgroundTasks;
+using Norravo.DRANENEX.Shared.Utils.BackgroundTasks;
 using System;
 using System.ComponentModel;
 using System.Drawing;

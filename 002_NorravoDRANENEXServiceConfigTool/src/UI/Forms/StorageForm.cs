@@ -1,6 +1,6 @@
 using Norravo.DRANENEX.ServiceConfigTool.Helpers;
 using Norravo.DRANENEX.ServiceConfigTool.Utils;
-using Norravo.DRANENEX.ServiceConfigTool.Utils.BackgroundTasks;
+using Norravo.DRANENEX.Shared.Utils.BackgroundTasks;
 using Norravo.DRANENEX.ServiceConfigTool.Utils.DataAccess;
 using System;
 using System.ComponentModel;

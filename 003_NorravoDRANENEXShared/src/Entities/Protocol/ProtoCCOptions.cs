@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Norravo.DRANENEX.Shared.Entities.Zalretra;
+using Norravo.DRANENEX.Shared.Entities.ZalreTra;
 
 namespace Norravo.DRANENEX.Shared.Entities.Protocol
 {

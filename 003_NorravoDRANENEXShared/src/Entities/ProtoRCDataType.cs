@@ -1,0 +1,12 @@
+namespace Norravo.DRANENEX.Shared.Entities
+{
+	using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public class ProtoRCDataType {
+    }
+}

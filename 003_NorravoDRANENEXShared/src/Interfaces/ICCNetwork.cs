@@ -1,0 +1,22 @@
+using Norravo.DRANENEX.Shared.Entities;
+
+namespace Norravo.DRANENEX.Shared.Interfaces
+{
+    /// <summary>
+    /// Network-wide cleaner view, the top level above groups and hosts.
+    /// </summary>
+    public interface ICCNetwork : IGeneralNetwork
+    {
+        #region Operations
+
+        void UpdateCCSettings(ProtoZalreTraSettingsTypeSettings settings);
+        void UpdateCCSettings(CCSettings settings);
+
+        /// <summary>
+        /// Applies a host state notification received while the network host state monitor runs.
+        /// </summary>
+        void CCUpdateHostState(ProtoNotificationType notification);
+
+        #endregion
+    }
+}
