@@ -141,7 +141,12 @@ namespace Norravo.DRANENEX.Shared.Connection
         public void Connect()
         {
             this.socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            this.socket.Connect(this.endPoint);
+            // Mono's Socket can't connect to a DnsEndPoint; the host name and port overload resolves it on both runtimes.
+            DnsEndPoint dnsEndPoint = this.endPoint as DnsEndPoint;
+            if (dnsEndPoint != null)
+                this.socket.Connect(dnsEndPoint.Host, dnsEndPoint.Port);
+            else
+                this.socket.Connect(this.endPoint);
 
             this.wasConnected = true;
             this.isClosing = false;
