@@ -28,6 +28,7 @@ namespace ManagementService.StandIn
         {
             Database = database;
             RegisterGeneral();
+            RegisterGeneralOptions();
             RegisterCleaner();
             RegisterDefrag();
             RegisterReports();
