@@ -53,10 +53,28 @@ namespace ManagementService.StandIn
             {
                 return false;
             }
+            return string.Equals(Hash(password), hash.ToString(), StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// Stores the password as the configuration tool does: its hash in PasswordHash, Password cleared.
+        /// </summary>
+        public void SetPassword(string password)
+        {
+            using (SQLiteConnection connection = new SQLiteConnection(connectionString))
+            using (SQLiteCommand command = new SQLiteCommand("UPDATE Users SET PasswordHash = @Hash, Password = '' WHERE Login = 'user';", connection))
+            {
+                command.Parameters.AddWithValue("@Hash", Hash(password));
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        private static string Hash(string password)
+        {
             using (MD5 md5 = MD5.Create())
             {
-                byte[] bytes = md5.ComputeHash(Encoding.UTF8.GetBytes(password));
-                return string.Equals(BitConverter.ToString(bytes).Replace("-", ""), hash.ToString(), StringComparison.OrdinalIgnoreCase);
+                return BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes(password))).Replace("-", "");
             }
         }
 

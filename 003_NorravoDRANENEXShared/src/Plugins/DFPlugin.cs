@@ -2178,8 +2178,7 @@ namespace Norravo.DRANENEX.Shared.Plugins
     /// <returns>Error code.</returns>
     public ErrorCode GetHostDFPriority(IDFHost host)
     {
-      ProtoMessage message = this.DFGetHostProcessPriority(host.Group.Network.AdministratorModel.ACCommunicator, host);
-      ProtoResponseType response = this.InvokeHostPriorityRequest(host, message, RequestAction.DFGetHostProcessPriority);
+      ProtoResponseType response = this.GetFirstResponse(this.DFGetHostProcessPriority(host.Group.Network.AdministratorModel.ACCommunicator, host));
 
       if (response == null)
       {
@@ -2208,38 +2207,9 @@ namespace Norravo.DRANENEX.Shared.Plugins
     /// <returns>Error code.</returns>
     public ErrorCode SetHostDFPriority(IDFHost host)
     {
-      ProtoMessage message = this.DFSetHostProcessPriority(host.Group.Network.AdministratorModel.ACCommunicator, host, host.DFSettings);
-      ProtoResponseType response = this.InvokeHostPriorityRequest(host, message, RequestAction.DFSetHostProcessPriority);
+      ProtoResponseType response = this.GetFirstResponse(this.DFSetHostProcessPriority(host.Group.Network.AdministratorModel.ACCommunicator, host, host.DFSettings));
 
       return response == null ? ErrorCode.InvalidResponse : response.Error;
-    }
-
-    /// <summary>
-    /// Sends a priority request and returns its final response, waiting for it when the service
-    /// answers OperationStarted first.
-    /// </summary>
-    private ProtoResponseType InvokeHostPriorityRequest(IDFHost host, ProtoMessage message, RequestAction action)
-    {
-      RequestIdType requestId = new RequestIdType(message.requests[0].id);
-
-      try
-      {
-        LongTaskManager.Instance.StartTask(requestId);
-        (host as IGeneralHost).FireOperationStartedEvent(action, requestId);
-
-        ProtoResponseType response = this.GetFirstResponse(host.Group.Network.AdministratorModel.ACCommunicator.InvokeRequest2(message));
-        if (response != null && response.Error == ErrorCode.OperationStarted)
-        {
-          LongTaskManager.Instance.GetEvent(requestId).WaitOne(-1);
-          response = LongTaskManager.Instance.GetResponse2(requestId);
-        }
-        return response;
-      }
-      finally
-      {
-        (host as IGeneralHost).FireOperationFinishedEvent(action, requestId);
-        LongTaskManager.Instance.EndTask(requestId);
-      }
     }
 
     /// <summary>
