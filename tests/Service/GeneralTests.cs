@@ -28,6 +28,9 @@ namespace Norravo.DRANENEX.Tests.Service
                 IGeneralGroup lab = null;
                 Assert.Equal(ErrorCode.NoError, plugin.AddGroup(network, "Office", null, ref office));
                 Assert.Equal(ErrorCode.NoError, plugin.AddGroup(network, "Lab", null, ref lab));
+                IGeneralGroup desk = null;
+                Assert.Equal(ErrorCode.NoError, plugin.AddGroup(office, "Desk", null, ref desk));
+                Assert.Equal("Desk", desk.Settings.Name);
                 Assert.Equal(ErrorCode.NoError, plugin.AddHost(office, new HostSettings("pc-1"), HostState.Unknown));
                 Host host = ((HostGroup)office).Hosts.Single();
                 Assert.Equal(ErrorCode.NoError, plugin.MoveHostToGroup(lab, host));

@@ -1426,7 +1426,7 @@ namespace Norravo.DRANENEX.Shared.Plugins
                 {
                     if (response.Error == ErrorCode.NoError)
                     {
-                        group.AddGroup(response.groupSettings, true);
+                        newGroup = group.AddGroup(response.groupSettings, true);
                     }
                     return response.Error;
                 }
