@@ -230,8 +230,8 @@ namespace Norravo.DRANENEX.ServiceConfigTool
 
         public static bool Translate
         {
-            get;
-            set;
+            get { return CultureManager.Translate; }
+            set { CultureManager.Translate = value; }
         }
 
         public static string Title

@@ -1,6 +1,5 @@
 using System;
 using System.IO.Compression;
-using Shared;
 using log4net;
 using System.Windows.Forms;
 

@@ -11,17 +11,11 @@ using System.Text;
 using Norravo.DRANENEX.ServiceConfigTool.Utils;
 
 namespace Norravo.DRANENEX.ServiceConfigTool.Helpers {
-  public class Helper {
-    /// <summary>
-    /// Opens the URL through the shell's default handler. Failures are ignored.
-    /// </summary>
-    public static void GoToUrl(string url) {
-      try {
-        Process.Start(new ProcessStartInfo { UseShellExecute = true, FileName = url });
-      }
-      catch (Exception) { }
-    }
-
+  /// <summary>
+  /// GoToUrl, OpenInDefaultApp and SecureStringToString come from the shared Helper
+  /// (Norravo.DRANENEX.Shared.Common).
+  /// </summary>
+  public class Helper : Norravo.DRANENEX.Shared.Common.Helper {
     [Obsolete]
     public static string MakeSureSubdirExists(string relativePath) {
       string path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), relativePath);
@@ -29,15 +23,6 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Helpers {
         Directory.CreateDirectory(path);
       }
       return path;
-    }
-
-    /// <summary>
-    /// On .NET Framework, UseShellExecute defaults to true, so documents open in their associated
-    /// app. Exceptions propagate here, unlike in GoToUrl.
-    /// </summary>
-    public static void OpenInDefaultApp(string path) {
-      Process process = new Process { StartInfo = new ProcessStartInfo(path) };
-      process.Start();
     }
 
     public static string SecondsToTimeSpan(int seconds) {
@@ -219,17 +204,6 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Helpers {
       }
       str.MakeReadOnly();
       return str;
-    }
-
-    public static string SecureStringToString(SecureString secureString) {
-      if (secureString == null) {
-        return null;
-      }
-      IntPtr bStr = Marshal.SecureStringToBSTR(secureString);
-      string tmp = Marshal.PtrToStringBSTR(bStr);
-      // Zeroes and frees the unmanaged copy. The returned string is an ordinary managed string.
-      Marshal.ZeroFreeBSTR(bStr);
-      return tmp;
     }
 
     /// <summary>

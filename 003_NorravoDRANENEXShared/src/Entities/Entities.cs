@@ -558,6 +558,13 @@ namespace Norravo.DRANENEX.Shared.Entities {
         boolean,
         
         @float,
+        
+        // The console's (001) names for the same types; never written to or read from XML.
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        @bool = boolean,
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        @int = integer,
     }
     
     [System.Serializable()]
@@ -739,6 +746,28 @@ namespace Norravo.DRANENEX.Shared.Entities {
         halfYear,
         
         year,
+        
+        // The console's (001) names for the same levels; never written to or read from XML.
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        rpHour = hour,
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        rpDay = day,
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        rpWeek = week,
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        rpMonth = month,
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        rpQuarter = quarter,
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        rpHalfYear = halfYear,
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        rpYear = year,
     }
     
     [System.Serializable()]

@@ -18,9 +18,25 @@ namespace Norravo.DRANENEX.Shared.Entities
 		OperationCanceled,
 		LicenseServerSendsMessage,
 		EmptyDataSetReturned,
+		// Errors the console (001) tells apart that nothing else in 003 has a name for.
+		LicenseKeyExpired,
+		ExcludeIncludeConflictWTF,
+		ExcludeIncludeConflictWGF,
+		ExcludeIncludeConflictWGKF,
+		ExcludeIncludeConflictWNF,
+		ExcludeIncludeConflictWNKF,
+		InvalidSchedulerKey,
+		SettingInvalidDriveSchedulaer,
 		OK = NoError,
 		Timeout = ConnectionTimeout,
-		RequestCancelled = OperationCanceled
+		RequestCancelled = OperationCanceled,
+		// The console's (001) names for the same results.
+		Ok = NoError,
+		Success = NoError,
+		NoErrors = NoError,
+		ACSFlowTimeout = ConnectionTimeout,
+		OperationAborted = OperationCanceled,
+		AcsProtocolClientIsBusyWithotherOperation = CrossOperationInProgress
 	}
 
 	/// <summary>
@@ -165,7 +181,85 @@ namespace Norravo.DRANENEX.Shared.Entities
 		SPGetHostOsInfo,
 		SPGetHostPeripheralsInfo,
 		SPScanHost,
-		SpGetHostNetworkInfo
+		SpGetHostNetworkInfo,
+		// A console (001) task tag with no request of its own behind it.
+		AdminPing,
+		// No action: the tag of a console task built without one.
+		None = -1,
+		// The console's (001) names for the same actions: its task tags and running-operation
+		// checks.
+		Connect = ConnectAndLogin,
+		BackgroundLogin = ConnectAndLogin,
+		ACSERVICE_CONNECT = ConnectAndLogin,
+		ACSERVICE_REFRESH = ListHosts,
+		RefreshHostsList = ListHosts,
+		RescanNetwork = ScanHosts,
+		StartScanHosts = ScanHosts,
+		MapHosts = ScanHostsWithParams,
+		RefreshLicense = RetrieveLicenseInfo,
+		RefreshAdminSettings = RetrieveACInfo,
+		RefreshGlobalDeploymentOptions = RetrieveRemoteInstallationOptions,
+		StartDRANENEX1Check = CheckDRANENEX1ImportAvailable,
+		StartSoftwareChecks = CCRetrieveIconSet,
+		StartPredefReports = RPGetPredefinedReports,
+		StartHostStateMonitor_CC = CCStartHostStateMonitor,
+		StartHostStateMonitor_DF = DFStartHostStateMonitor,
+		GROUP_DELETE = DeleteGroup,
+		HOST_DELETE = DeleteHost,
+		RP_REPORT_DELETE = RPDeletePredefinedReport,
+		ReloadAD = ReloadADGroup,
+		RestartAgent = RestartHostAgentService,
+		PerformAudit = PerformAuditOnHost,
+		PerformHostAudit = PerformAuditOnHost,
+		HostPing = RefreshHostState,
+		RefreshState = RefreshHostState,
+		ForceRefresh = ForceRefreshHostState,
+		RefreshHostData = ForceRefreshHostState,
+		RefreshHostInfo = RetrieveHostInfo,
+		RetrieveInfo = RetrieveHostInfo,
+		RefreshHostGeneralPropertiesInfo = CheckRunningOperationOnHost,
+		RefreshHostCCRulesInfo = CCRetrieveHostRules,
+		RefreshHostDFDrivesInfo = DFGetHostDriveList,
+		CCAnalyse = CZalreTraAnalyzeHost,
+		CC_Analisys = CZalreTraAnalyzeHost,
+		RunCCAnalize = CZalreTraAnalyzeHost,
+		StartNorravoCCAnalysisProgress = CZalreTraAnalyzeHost,
+		CCClean = CZalreTraCleanHost,
+		CC_Clean = CZalreTraCleanHost,
+		RunCCClean = CZalreTraCleanHost,
+		StartNorravoCCCleaningProgress = CZalreTraCleanHost,
+		CC_RegistryAnalisys = CCRegistryAnalyzeHost,
+		StartNorravoCCRegistryScanProgress = CCRegistryAnalyzeHost,
+		CCRegClean = CCRegistryCleanHost,
+		CC_RegistryFix = CCRegistryCleanHost,
+		RunCCRegistryClean = CCRegistryCleanHost,
+		StartNorravoCCRegistryFixProgress = CCRegistryCleanHost,
+		CC_RegistryFixWithBackup = CCRegistryCleanHostWithBackup,
+		EditCCRules = CCSaveHostRules,
+		GetACInstallationCCProperties = CCRetrieveNetworkSettings,
+		RetrieveNetworkSettings = CCRetrieveNetworkSettings,
+		GetACGroupCCProperties = CCRetrieveGroupSettings,
+		GetACHostCCProperties = CCRetrieveHostSettings,
+		SaveNetworkSettings = CCSaveNetworkSettings,
+		SaveGroupSettings = CCSaveGroupSettings,
+		SaveHostSettings = CCSaveHostSettings,
+		DFAnalyze = DFAnalyzeHostDrive,
+		DFAnalyseSystemDrives = DFAnalyzeHostDrive,
+		RunDFAnalizeSystemDrive = DFAnalyzeHostDrive,
+		DFDefrag = DFDefragHostDrive,
+		DFDefragSystemDrives = DFDefragHostDrive,
+		RunDFDefragSystemDrive = DFDefragHostDrive,
+		DFFilesDefrag = DFDefragFileListFiles,
+		DFQuickDefrag = DFQuickDefragHostDrive,
+		DefragglerGetNetworkOptions = DFGetNetworkOptions,
+		DFRetrieveNetworkSettings = DFGetNetworkOptions,
+		DefragglerGetGroupOptions = DFGetGroupOptions,
+		DFRetrieveGroupSettings = DFGetGroupOptions,
+		DefragglerGetHostOptions = DFGetHostOptions,
+		DFRetrieveHostSettings = DFGetHostOptions,
+		DFSaveNetworkSettings = DFSetNetworkOptions,
+		DFSaveGroupSettings = DFSetGroupOptions,
+		DFSaveHostSettings = DFSetHostOptions
 	}
 
 	/// <summary>
@@ -181,7 +275,8 @@ namespace Norravo.DRANENEX.Shared.Entities
 		Thursday = 8,
 		Friday = 16,
 		Saturday = 32,
-		Sunday = 64
+		Sunday = 64,
+		None = Unknown
 	}
 
 	/// <summary>
@@ -202,7 +297,9 @@ namespace Norravo.DRANENEX.Shared.Entities
 		September = 256,
 		October = 512,
 		November = 1024,
-		December = 2048
+		December = 2048,
+		None = Unknown,
+		Febuary = February
 	}
 
 	/// <summary>
@@ -215,7 +312,8 @@ namespace Norravo.DRANENEX.Shared.Entities
 		Once,
 		Daily,
 		Weekly,
-		Monthly
+		Monthly,
+		Startup = AtStartup
 	}
 
 	/// <summary>
@@ -225,7 +323,10 @@ namespace Norravo.DRANENEX.Shared.Entities
 	{
 		Unknown,
 		Default,
-		Custom
+		Custom,
+		// The console's (001) names for a selection of listed (checked) rules.
+		List = Custom,
+		OnlyCheckedRules = Custom
 	}
 
 	/// <summary>
@@ -236,7 +337,8 @@ namespace Norravo.DRANENEX.Shared.Entities
 		Unknown,
 		FilesOnly,
 		FilesSubfolders,
-		FilesSubfoldersItself
+		FilesSubfoldersItself,
+		SubDirs = FilesSubfolders
 	}
 
 	/// <summary>
@@ -261,7 +363,11 @@ namespace Norravo.DRANENEX.Shared.Entities
 		SecureSimple,
 		SecureDOD,
 		SecureGutmann,
-		SecureNSA
+		SecureNSA,
+		SimpleOverwrite = SecureSimple,
+		DoD5220 = SecureDOD,
+		Gutmann = SecureGutmann,
+		NSA = SecureNSA
 	}
 
 	/// <summary>
@@ -284,7 +390,9 @@ namespace Norravo.DRANENEX.Shared.Entities
 		DateTime,
 		Decimal,
 		Long,
-		String
+		String,
+		rpevtString = String,
+		rpevtCounter = Long
 	}
 
 	/// <summary>
@@ -319,7 +427,16 @@ namespace Norravo.DRANENEX.Shared.Entities
 		Byte,
 		Hertz,
 		DateTime,
-		Percent
+		Percent,
+		// The console's (001) names: rmu* for values, t* for axis units.
+		rmuPercent = Percent,
+		rmuSize = Byte,
+		rmuTemperature = TempCelsius,
+		tPercent = Percent,
+		tBytes = Byte,
+		tCelsius = TempCelsius,
+		tHertz = Hertz,
+		tDaysAgo = DateTime
 	}
 
 	/// <summary>
@@ -330,7 +447,11 @@ namespace Norravo.DRANENEX.Shared.Entities
 		BarChart,
 		Table,
 		CrossTable,
-		PieChart
+		PieChart,
+		Bar = BarChart,
+		Pie = PieChart,
+		rpcvBar = BarChart,
+		rpcvPie = PieChart
 	}
 
 	/// <summary>

@@ -471,6 +471,45 @@ namespace Norravo.DRANENEX.Shared.Entities
 			PhysicalDiskRealSize = 10031 ,
 			PhysicalDiskTemp = 10032 ,
 			PhysicalFreeMemory = 10033 ,
+
+			// Measures the console (001) names that no other part has.
+			ReportMeasure_Uptime,
+			ReportMeasure_LastEvent,
+			ReportMeasure_COTSScore,
+			ReportMeasure_CustomScore,
+			ReportMeasure_MACAddress,
+
+			// The console's (001) names for the same ids: filter and grouper ids (the FilterID and
+			// GrouperID of the chart filter and grouper classes), extra data and measure types.
+			ReportFilter_Time = (int)ChartFilterID.Time_DRANENEX_2_0_0,
+			ReportFilter_CPU = (int)ChartFilterID.CPU_DRANENEX_2_0_0,
+			ReportFilter_Host = (int)ChartFilterID.Host_DRANENEX_2_0_0,
+			ReportFilter_LogicalDisk = (int)ChartFilterID.LogicalDisk_DRANENEX_2_0_0,
+			ReportFilter_HostState = (int)ChartFilterID.HostState_DRANENEX_2_0_0,
+			ReportFilter_DriveType = (int)ChartFilterID.DriveTraits_DRANENEX_2_0_0,
+			ReportFilter_AgentVersion = (int)ChartFilterID.AgentVersion_DRANENEX_2_0_0,
+			ReportFilter_GroupName = (int)ChartFilterID.GroupName_DRANENEX_2_0_0,
+			ReportGrouping_Time = (int)ChartGrouperID.Time_DRANENEX_2_0_0,
+			ReportGrouping_CPU = (int)ChartGrouperID.CPU_DRANENEX_2_0_0,
+			ReportGrouping_Host = (int)ChartGrouperID.Host_DRANENEX_2_0_0,
+			ReportGrouping_LogicalDisk = (int)ChartGrouperID.LogicalDisk_DRANENEX_2_0_0,
+			ReportGrouping_OS = (int)ChartGrouperID.OS_DRANENEX_2_0_0,
+			ReportGrouping_CCRuleResultId = (int)ChartGrouperID.CCRuleResultId_DRANENEX_2_0_0,
+			etalidRule = (int)ChartGrouperID.CCRuleResultId_DRANENEX_2_0_0,
+			etalidNone = Invalid,
+			etalidGroupPhysical = Group,
+			ReportExtraData_Group = Group,
+			etalidComputer = NetworkDeviceName,
+			ReportExtraData_NetworkDeviceName = NetworkDeviceName,
+			etalidHostState = NetworkDeviceState,
+			ReportExtraData_NetworkDeviceState = NetworkDeviceState,
+			ReportExtraData_Guid = NetworkDeviceGUID,
+			etalidDiskFreeSpace = LogicalDriveFreeSpace,
+			ReportExtraData_DiskFreeSpace = LogicalDriveFreeSpace,
+			ReportMeasure_Unknown = Invalid,
+			ReportMeasure_Installed = OSInstDate,
+			ReportMeasure_CommonComputerScore = AuditScore,
+			ReportMeasure_IPAddress = IPTypeIP,
         }       
 
         /// <summary>

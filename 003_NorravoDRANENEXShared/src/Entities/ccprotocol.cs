@@ -17,6 +17,32 @@ namespace Norravo.DRANENEX.Shared.Entities {
         
         /// <remarks/>
         Temporary,
+        
+        // Kinds of group the console (001) names that no other part has.
+        Folder,
+        
+        SmartGroup,
+        
+        INACTIVE,
+        
+        // The console's (001) names for the same kinds.
+        Root = Regular,
+        
+        FW = Regular,
+        
+        Computers = Regular,
+        
+        AD = ActiveDirectory,
+        
+        ADGroup = ActiveDirectory,
+        
+        TemporaryGroup = Temporary,
+        
+        Custom = Temporary,
+        
+        HostList = Temporary,
+        
+        StaticGroup = Temporary,
     }
     
     public enum NotificationStatus {
@@ -235,6 +261,42 @@ namespace Norravo.DRANENEX.Shared.Entities {
         
         /// <remarks/>
         UpdateRequired,
+        
+        // States the console (001) names that no other part has.
+        Inactive,
+        
+        FetchingData,
+        
+        DataFetchError,
+        
+        Looping,
+        
+        CleaningMemory,
+        
+        NetworkScanning,
+        
+        // The console's (001) names for the same states.
+        Undefinded = Unknown,
+        
+        Online = OnlineForThisDranenex,
+        
+        Enabled = OnlineForThisDranenex,
+        
+        TargetComputerOnline = OnlineForThisDranenex,
+        
+        ClientNotInstalled = OnlineNotInstalled,
+        
+        TargetServiceIsAlreadyInstalledOutsideTheDRANENEX = OnlineForAnotherDranenex,
+        
+        HostLimitExceeded = LimitExceeded,
+        
+        NonWindowsHost = NonWindows,
+        
+        MachineIdNotMet = MachineIDNotMet,
+        
+        TargetServiceIsNotMatchSavedData = MachineIDNotMet,
+        
+        TargetServiceIsNotMatchCacheFile = UpdateRequired,
     }
     
     [System.FlagsAttribute()]
@@ -308,6 +370,42 @@ namespace Norravo.DRANENEX.Shared.Entities {
         
         /// <remarks/>
         RegistryCleanStarted = 0x200000,
+        
+        // Cancels in progress, which the console (001) waits for and no other part reports.
+        CheckCancelIN = 0x400000,
+        
+        CleanCancelIN = 0x800000,
+        
+        RegCheckCancelIN = 0x1000000,
+        
+        RegCleanCancelIN = 0x2000000,
+        
+        // The console's (001) names for the same states.
+        StaticCheckIN = CleanerAnalysing,
+        
+        StaticCleanIN = CleanerCleaning,
+        
+        RegCheckIN = RegistryAnalysing,
+        
+        RegCleanIN = RegistryCleaning,
+        
+        RegistryAnalysisStarting = RegistryAnalysisStarted,
+        
+        RegistryAnalysisProgressing = RegistryAnalysing,
+        
+        RegistryAnalysisCancel = RegistryAnalysisCancelled,
+        
+        RegistryAnalysisCompleted = RegistryAnalysisComplete,
+        
+        RegistryCleanStarting = RegistryCleanStarted,
+        
+        RegistryCleanProgressing = RegistryCleaning,
+        
+        RegistryCleanCancel = RegistryCleaningCancelled,
+        
+        RegistryCleanCompleted = RegistryCleaningComplete,
+        
+        RegistryCleanFailed = RegistryCleaningFailed,
     }
     
     public enum CredentialsMode {
@@ -380,6 +478,15 @@ namespace Norravo.DRANENEX.Shared.Entities {
         
         /// <remarks/>
         DaysOfWeek,
+        
+        // The console's (001) names for the same modes.
+        DayCount = Days,
+        
+        MonthDays = Days,
+        
+        WeekDay = DaysOfWeek,
+        
+        WeekDays = DaysOfWeek,
     }
 
     public enum ChartGrouperID {
@@ -437,6 +544,10 @@ namespace Norravo.DRANENEX.Shared.Entities {
         
         /// <remarks/>
         Descending,
+        
+        asc = Ascending,
+        
+        desc = Descending,
     }
 
     public enum DFExclusionMode {
@@ -475,7 +586,14 @@ namespace Norravo.DRANENEX.Shared.Entities {
         All,
 
         /// <remarks/>
-        Custom
+        Custom,
+
+        // The console's (001) names for the same modes.
+        AllFiles = All,
+
+        Extensions = Custom,
+
+        ExtRestricted = Custom
     }
     
     /// <remarks/>

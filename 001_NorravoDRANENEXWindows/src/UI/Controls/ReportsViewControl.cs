@@ -101,7 +101,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             this.customGridView2 = new global::CustomGridView();
             this.tcActiveMeasureDetails = new global::PFXtraTabControl();
             this.tabGeneralMeasurement = new global::PFXtraTabPage();
-            this.pbLoaderDevicesCount = new global::SwirlControl();
+            this.pbLoaderDevicesCount = new global::Norravo.DRANENEX.Shared.UI.Controls.SwirlControl();
             this.lblEndTime = new DevExpress.XtraEditors.LabelControl();
             this.lblStrEndTime = new DevExpress.XtraEditors.LabelControl();
             this.lblStrStartTime = new DevExpress.XtraEditors.LabelControl();
@@ -124,7 +124,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             this.panelControl2 = new DevExpress.XtraEditors.PanelControl();
             this.panelControl3 = new DevExpress.XtraEditors.PanelControl();
             this.btnAbort = new global::PFSimpleButton();
-            this.pbLoader = new global::SwirlControl();
+            this.pbLoader = new global::Norravo.DRANENEX.Shared.UI.Controls.SwirlControl();
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
             this.lblReports = new DevExpress.XtraEditors.LabelControl();
             this.menuActiveMeasuresList = new DevExpress.XtraBars.PopupMenu(this.components);
@@ -1292,8 +1292,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             // 
             // pbLoaderDevicesCount
             // 
-            this.pbLoaderDevicesCount.Appearance.BackColor = System.Drawing.Color.Transparent;
-            this.pbLoaderDevicesCount.Appearance.Options.UseBackColor = true;
+            this.pbLoaderDevicesCount.BackColor = System.Drawing.Color.Transparent;
             this.pbLoaderDevicesCount.Location = new System.Drawing.Point(143, 57);
             this.pbLoaderDevicesCount.Name = "pbLoaderDevicesCount";
             this.pbLoaderDevicesCount.Size = new System.Drawing.Size(16, 16);
@@ -1526,8 +1525,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             // 
             // pbLoader
             // 
-            this.pbLoader.Appearance.BackColor = System.Drawing.Color.Transparent;
-            this.pbLoader.Appearance.Options.UseBackColor = true;
+            this.pbLoader.BackColor = System.Drawing.Color.Transparent;
             this.pbLoader.Location = new System.Drawing.Point(6, 3);
             this.pbLoader.Name = "pbLoader";
             this.pbLoader.Size = new System.Drawing.Size(16, 16);

@@ -89,7 +89,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
             this.cbScheduleEnable = new DevExpress.XtraEditors.CheckEdit();
             this.btnOk = new Norravo.DRANENEX.Windows.UI.Controls.PFSimpleButton();
             this.btnCancel = new Norravo.DRANENEX.Windows.UI.Controls.PFSimpleButton();
-            this.pbLoader = new Norravo.DRANENEX.Windows.UI.Controls.SwirlControl();
+            this.pbLoader = new Norravo.DRANENEX.Shared.UI.Controls.SwirlControl();
             ((System.ComponentModel.ISupportInitialize)(this.tcMain)).BeginInit();
             this.tcMain.SuspendLayout();
             this.tabGeneral.SuspendLayout();
@@ -983,8 +983,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
             // pbLoader
             // 
             this.pbLoader.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.pbLoader.Appearance.BackColor = System.Drawing.Color.Transparent;
-            this.pbLoader.Appearance.Options.UseBackColor = true;
+            this.pbLoader.BackColor = System.Drawing.Color.Transparent;
             this.pbLoader.Location = new System.Drawing.Point(284, 371);
             this.pbLoader.Name = "pbLoader";
             this.pbLoader.Size = new System.Drawing.Size(16, 16);

@@ -97,7 +97,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
         private DevExpress.XtraEditors.CheckEdit rbOnce;
         private DevExpress.XtraEditors.CheckEdit rbMonthlyDays;
         private DevExpress.XtraEditors.CheckEdit rbMonthlyWeekDays;
-        private SwirlControl pbLoader;
+        private Norravo.DRANENEX.Shared.UI.Controls.SwirlControl pbLoader;
         private PFDateEditControl dtpStartDate;
         private DevExpress.XtraEditors.CheckEdit cbWipeClusterTips;
         private DevExpress.XtraEditors.CheckEdit cbWipeAlternateDataStreams;

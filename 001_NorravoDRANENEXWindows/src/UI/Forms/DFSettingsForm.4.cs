@@ -103,7 +103,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
             this.cbScheduleEnable = new global::DevExpress.XtraEditors.CheckEdit();
             this.btnOk = new global::Norravo.DRANENEX.Windows.UI.Controls.PFSimpleButton();
             this.btnCancel = new global::Norravo.DRANENEX.Windows.UI.Controls.PFSimpleButton();
-            this.pbLoader = new global::Norravo.DRANENEX.Windows.UI.Controls.SwirlControl();
+            this.pbLoader = new global::Norravo.DRANENEX.Shared.UI.Controls.SwirlControl();
             ((global::System.ComponentModel.ISupportInitialize)(this.tcMain)).BeginInit();
             this.tcMain.SuspendLayout();
             this.tabDefrag.SuspendLayout();
@@ -1275,8 +1275,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
             // pbLoader
             // 
             this.pbLoader.Anchor = ((global::System.Windows.Forms.AnchorStyles)((global::System.Windows.Forms.AnchorStyles.Bottom | global::System.Windows.Forms.AnchorStyles.Right)));
-            this.pbLoader.Appearance.BackColor = global::System.Drawing.Color.Transparent;
-            this.pbLoader.Appearance.Options.UseBackColor = true;
+            this.pbLoader.BackColor = global::System.Drawing.Color.Transparent;
             this.pbLoader.Location = new global::System.Drawing.Point(247, 400);
             this.pbLoader.Name = "pbLoader";
             this.pbLoader.Size = new global::System.Drawing.Size(16, 16);

@@ -88,7 +88,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
         private CheckEdit cbScheduleEnable;
         private LabelControl lblScheduleDrive;
         private PFImageDropDownControl ddSchedulerDrives;
-        private SwirlControl pbLoader;
+        private Norravo.DRANENEX.Shared.UI.Controls.SwirlControl pbLoader;
         private CheckEdit cbExcludeHibernationFile;
         private CheckEdit cbExcludeRestorePointFiles;
         private GroupControl gbSettings;

@@ -22,7 +22,7 @@ namespace Norravo.DRANENEX.ServiceConfigTool.UI.Forms
             this.btnCancel = new System.Windows.Forms.Button();
             this.lblInfo = new System.Windows.Forms.Label();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
-            this.swirl = new Norravo.DRANENEX.ServiceConfigTool.UI.Controls.SwirlControl();
+            this.swirl = new Norravo.DRANENEX.Shared.UI.Controls.SwirlControl();
             this.SuspendLayout();
             // 
             // btnCancel
@@ -78,6 +78,6 @@ namespace Norravo.DRANENEX.ServiceConfigTool.UI.Forms
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Label lblInfo;
         private System.Windows.Forms.ToolTip toolTip;
-        private Norravo.DRANENEX.ServiceConfigTool.UI.Controls.SwirlControl swirl;
+        private Norravo.DRANENEX.Shared.UI.Controls.SwirlControl swirl;
     }
 }

@@ -9,7 +9,7 @@ using Norravo.DRANENEX.ServiceConfigTool.Utils;
 using Norravo.DRANENEX.ServiceConfigTool.Helpers;
 using Norravo.DRANENEX.ServiceConfigTool.Utils.DataAccess;
 using Norravo.DRANENEX.Shared.Utils.BackgroundTasks;
-using Norravo.DRANENEX.ServiceConfigTool.UI.Controls;
+using Norravo.DRANENEX.Shared.UI.Controls;
 
 namespace Norravo.DRANENEX.ServiceConfigTool.UI.Forms
 {

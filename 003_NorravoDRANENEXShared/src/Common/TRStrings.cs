@@ -6,16 +6,16 @@ using System.Reflection;
 using System.Resources;
 using log4net;
 
-namespace Norravo.DRANENEX.ServiceConfigTool.Helpers {
+namespace Norravo.DRANENEX.Shared.Common {
   /// <summary>
   /// String sets are keyed by LCID. A lookup tries the current set, then the default set, then
-  /// falls back to an empty string.
+  /// falls back to an empty string. TKey is the program's enum of string keys (see CultureManager).
   /// </summary>
-  internal class TRStrings {
+  public class TRStrings<TKey> where TKey : struct, System.Enum {
     private static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
     // read from resources
-    public string this[TRS id] {
+    public string this[TKey id] {
       get {
         string key = id.ToString();
         try {
@@ -31,8 +31,8 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Helpers {
           }
           // Translate mode prefixes the numeric id. For example, id 42 with text "Save" becomes
           // "[42] Save".
-          if (ServiceConfigTool.Program.Translate) {
-            value = string.Format("[{0}] {1}", ((int)id).ToString(), value);
+          if (CultureManager<TKey>.Translate) {
+            value = string.Format("[{0}] {1}", Convert.ToInt32(id).ToString(), value);
           }
           return value;
         }
@@ -49,20 +49,23 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Helpers {
 
     private ResourceSet currentSet;
     private readonly ResourceSet defaultSet;
+    // base name of the embedded strings, e.g. "Norravo.DRANENEX.Windows.lang"
+    private readonly string baseName;
 
     public CultureInfo[] ExistingCultures {
       get { return cultures.ToArray(); }
     }
 
-    public TRStrings(CultureInfo defaultCulture, string dllPath) {
+    public TRStrings(CultureInfo defaultCulture, string dllPath, string baseName, Assembly assembly) {
+      this.baseName = baseName;
       cultures = new List<CultureInfo>();
       managers = new Dictionary<int, ResourceManager>();
       sets = new Dictionary<int, ResourceSet>();
 
       // read default
       cultures.Add(defaultCulture);
-      // The default strings are embedded in this assembly.
-      managers[defaultCulture.LCID] = new ResourceManager("Norravo.DRANENEX.ServiceConfigTool.lang", Assembly.GetExecutingAssembly());
+      // The default strings are embedded in the program's assembly.
+      managers[defaultCulture.LCID] = new ResourceManager(baseName, assembly);
       sets[defaultCulture.LCID] = managers[defaultCulture.LCID].GetResourceSet(defaultCulture, true, true);
       // read from DLL files
       ReadInDlls(dllPath);
@@ -91,7 +94,7 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Helpers {
           try {
             var dll = Assembly.LoadFrom(dllPath);
             var ci = dll.GetName().CultureInfo;
-            var manager = new ResourceManager(string.Format("Norravo.DRANENEX.ServiceConfigTool.lang.{0}", ci.Name), dll);
+            var manager = new ResourceManager(string.Format("{0}.{1}", baseName, ci.Name), dll);
             var set = manager.GetResourceSet(ci, true, true);
 
             cultures.Add(ci);

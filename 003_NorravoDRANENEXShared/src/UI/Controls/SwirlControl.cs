@@ -2,9 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Norravo.DRANENEX.ServiceConfigTool.Properties;
+using Norravo.DRANENEX.Shared.Properties;
 
-namespace Norravo.DRANENEX.ServiceConfigTool.UI.Controls {
+namespace Norravo.DRANENEX.Shared.UI.Controls {
   /// <summary>
   /// Busy indicator that cycles 16x16 frames from the swirl strip every 50 ms, and only while the
   /// control is visible.
@@ -20,7 +20,7 @@ namespace Norravo.DRANENEX.ServiceConfigTool.UI.Controls {
       this.ilMain.ImageSize = new System.Drawing.Size(16, 16);
       // AddStrip cuts the bitmap into 16-pixel-wide frames, so a 128x16 strip gives 8 frames. The
       // strip must yield at least one frame for index 0 below.
-      this.ilMain.Images.AddStrip(global::Norravo.DRANENEX.ServiceConfigTool.Properties.Resources.swirl);
+      this.ilMain.Images.AddStrip(global::Norravo.DRANENEX.Shared.Properties.Resources.swirl);
       BackgroundImage = ilMain.Images[0];
     }
 
