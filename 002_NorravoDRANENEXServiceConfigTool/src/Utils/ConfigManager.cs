@@ -102,8 +102,8 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils
 
             if (properties.DatabaseMode == DatabaseMode.SQLServer)
             {
-                // GetConnectionProperties always drops the last character of a non-empty host, so
-                // the SQL Server host needs this trailing "@". The full form is "lpc:srv,1433@".
+                // GetConnectionProperties drops this trailing "@". The full form is
+                // "lpc:srv,1433@".
                 host += "@";
             }
 
@@ -153,8 +153,11 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils
             // "1433".
             if (!string.IsNullOrEmpty(host))
             {
-                // remove the last character
-                host = host.Substring(0, host.Length - 1);
+                // remove the "@" that SaveConnectionProperties ends the host with
+                if (host.EndsWith("@"))
+                {
+                    host = host.Substring(0, host.Length - 1);
+                }
 
                 // split host,port
                 string[] hostPort = host.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);

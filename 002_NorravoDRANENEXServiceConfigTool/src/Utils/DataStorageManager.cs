@@ -88,7 +88,7 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils
             if (properties.DatabaseMode == DatabaseMode.SQLite)
             {
                 // SQLite
-                string acmodelPath = dranenexServicePath + "\\" + "ACModel";
+                string acmodelPath = System.IO.Path.Combine(dranenexServicePath, "ACModel");
                 ConnectionString = "Data Source=" + acmodelPath + ";Version=3;New=False;Compress=False;";
                 Storage = new SQLiteStorage(ConnectionString);
 
@@ -164,7 +164,7 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils
         /// </summary>
         public static ConfigToolError TestSQLiteConnection(string dranenexServicePath)
         {
-            string acmodelPath = dranenexServicePath + "\\" + "ACModel";
+            string acmodelPath = System.IO.Path.Combine(dranenexServicePath, "ACModel");
             string connString = "Data Source=" + acmodelPath + ";Version=3;New=False;Compress=False;";
             SQLiteStorage storage = new SQLiteStorage(connString);
             if (!storage.TestConnection())

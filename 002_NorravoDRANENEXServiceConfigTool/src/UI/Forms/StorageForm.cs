@@ -238,6 +238,7 @@ namespace Norravo.DRANENEX.ServiceConfigTool.UI.Forms
 			ConfigToolError error = bf.Result;
 
 			bf.Cleanup();
+			bf.Dispose();
 
 			return error;
 		}

@@ -33,7 +33,7 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils.DataAccess
         /// <returns>string</returns>
         public string GetPort()
         {
-            string query = "SELECT * FROM Settings WHERE Name = 'TCPport';";
+            string query = "SELECT * FROM Settings WHERE Name = 'TCPPort';";
             DataTable settings = ExecuteQuery(query);
             if (settings != null)
             {

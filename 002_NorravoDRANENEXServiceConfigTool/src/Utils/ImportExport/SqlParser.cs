@@ -594,8 +594,8 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils.ImportExport
 
 
         /// <summary>
-        /// Views are written with drops for both dialects, but the create statement carries no
-        /// header or end marker.
+        /// Views are written with drops for both dialects; the create statement carries no header,
+        /// so both dialects run it.
         /// </summary>
         public static string GenerateCreateViewSQLite(DataTable data, out List<string> views)
         {
@@ -619,7 +619,7 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils.ImportExport
 
                 string createQuery = (string)dr["sql"];
                 createQuery = RemoveMultipleWhiteSpaces(createQuery);
-                sbQueries.AppendLine(createQuery);
+                sbQueries.AppendLine(createQuery + QueryEndString);
                 views.Add(dbObjName);
             }
 
@@ -648,15 +648,14 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils.ImportExport
                     createQuery = RemoveBrackets(str).Trim() + ";";
                 }
             }
-            sbQueries.AppendLine(createQuery);
+            sbQueries.AppendLine(createQuery + QueryEndString);
 
             return sbQueries.ToString();
         }
 
         public static string DropViewForSQLite(string name)
         {
-            // Unlike the table drops, the view drops have no QueryEndString.
-            return SqlParser.SQLiteHeader + "DROP VIEW IF EXISTS " + name + ";";
+            return SqlParser.SQLiteHeader + "DROP VIEW IF EXISTS " + name + ";" + QueryEndString;
         }
 
         public static string DropViewForMSSQL(string name)
@@ -668,6 +667,7 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils.ImportExport
             strBuilder.Append("') DROP VIEW ");
             strBuilder.Append(name);
             strBuilder.Append(";");
+            strBuilder.Append(QueryEndString);
             return strBuilder.ToString();
         }
 
