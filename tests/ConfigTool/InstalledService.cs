@@ -1,8 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Windows.Forms;
 using Microsoft.Win32;
 using Norravo.DRANENEX.ServiceConfigTool.Utils;
 
@@ -43,35 +40,6 @@ namespace Norravo.DRANENEX.Tests.ConfigTool
             ServiceManager.WaitUntilStopped();
             Registry.LocalMachine.DeleteSubKeyTree(Key);
             Directory.Delete(Folder, true);
-        }
-
-        /// <summary>
-        /// Runs a form's click handler as a click does, and closes each message box it shows.
-        /// Returns how many it showed.
-        /// </summary>
-        public static int Click(Form form, string handler)
-        {
-            int shown = 0;
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 100;
-                timer.Tick += (sender, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                    {
-                        box.Close();
-                        shown++;
-                    }
-                };
-                timer.Start();
-                form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
-            }
-            return shown;
-        }
-
-        public static T Field<T>(Form form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
     }
 }

@@ -70,15 +70,15 @@ namespace Norravo.DRANENEX.Tests.ConfigTool
 
                 using (PortForm form = new PortForm(DataStorageManager.GetPort()))
                 {
-                    InstalledService.Field<TextBox>(form, "txtPort").Text = port.ToString();
-                    Assert.Equal(1, InstalledService.Click(form, "btnSave_Click"));
+                    MessageBoxes.Field<TextBox>(form, "txtPort").Text = port.ToString();
+                    Assert.Equal(1, MessageBoxes.Click(form, "btnSave_Click"));
                     Assert.True(form.IsSuccess);
                 }
                 using (PasswordForm form = new PasswordForm())
                 {
-                    InstalledService.Field<TextBox>(form, "txtNewPassword").Text = "Secret-456";
-                    InstalledService.Field<TextBox>(form, "txtNewPasswordRepeat").Text = "Secret-456";
-                    Assert.Equal(1, InstalledService.Click(form, "btnSave_Click"));
+                    MessageBoxes.Field<TextBox>(form, "txtNewPassword").Text = "Secret-456";
+                    MessageBoxes.Field<TextBox>(form, "txtNewPasswordRepeat").Text = "Secret-456";
+                    Assert.Equal(1, MessageBoxes.Click(form, "btnSave_Click"));
                     Assert.True(form.IsSuccess);
                 }
                 Assert.True(ServiceManager.RestartService());
@@ -92,16 +92,16 @@ namespace Norravo.DRANENEX.Tests.ConfigTool
         {
             using (PortForm form = new PortForm("7001"))
             {
-                InstalledService.Field<TextBox>(form, "txtPort").Text = "70o1";
-                Assert.Equal(1, InstalledService.Click(form, "btnSave_Click"));
+                MessageBoxes.Field<TextBox>(form, "txtPort").Text = "70o1";
+                Assert.Equal(1, MessageBoxes.Click(form, "btnSave_Click"));
                 Assert.False(form.IsSuccess);
                 Assert.Equal("7001", form.CurrentPort);
             }
             using (PasswordForm form = new PasswordForm())
             {
-                InstalledService.Field<TextBox>(form, "txtNewPassword").Text = "12345";
-                InstalledService.Field<TextBox>(form, "txtNewPasswordRepeat").Text = "12345";
-                Assert.Equal(1, InstalledService.Click(form, "btnSave_Click"));
+                MessageBoxes.Field<TextBox>(form, "txtNewPassword").Text = "12345";
+                MessageBoxes.Field<TextBox>(form, "txtNewPasswordRepeat").Text = "12345";
+                Assert.Equal(1, MessageBoxes.Click(form, "btnSave_Click"));
                 Assert.False(form.IsSuccess);
             }
         }

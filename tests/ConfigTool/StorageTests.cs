@@ -101,7 +101,7 @@ namespace Norravo.DRANENEX.Tests.ConfigTool
             using (StorageForm form = new StorageForm(true, properties))
             {
                 form.Initialize();
-                Assert.Equal(1, InstalledService.Click(form, "btnSave_Click"));
+                Assert.Equal(1, MessageBoxes.Click(form, "btnSave_Click"));
                 Assert.True(form.IsSuccess);
                 form.Cleanup();
             }

@@ -27,6 +27,7 @@ namespace Norravo.DRANENEX.Shared.Entities
 		ExcludeIncludeConflictWNKF,
 		InvalidSchedulerKey,
 		SettingInvalidDriveSchedulaer,
+		InvokeError,
 		OK = NoError,
 		Timeout = ConnectionTimeout,
 		RequestCancelled = OperationCanceled,

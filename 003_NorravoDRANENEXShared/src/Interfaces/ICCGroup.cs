@@ -7,6 +7,16 @@ namespace Norravo.DRANENEX.Shared.Interfaces
     /// </summary>
     public interface ICCGroup : IGeneralGroup
     {
+        #region Properties
+
+        bool CCCanAnalyze { get; }
+        bool CCCanClean { get; }
+        bool CCCleanExpired { get; }
+        ICCHost[] CCAllHosts { get; }
+        CCSettings CCSettings { get; }
+
+        #endregion
+
         #region Operations
 
         /// <summary>

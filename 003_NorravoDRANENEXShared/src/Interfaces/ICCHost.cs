@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Norravo.DRANENEX.Shared.Entities;
 using Norravo.DRANENEX.Shared.Entities.ZalreTra;
@@ -13,6 +14,23 @@ namespace Norravo.DRANENEX.Shared.Interfaces
 
         bool LastOperationWasCleaning { get; set; }
         float FakeRegistryAnalyseProgress { get; set; }
+        bool CCCanAnalyze { get; }
+        bool CCCanClean { get; }
+        bool CCCleanExpired { get; }
+        bool CCRulesReadIn { get; }
+        CCSettings CCSettings { get; }
+        CCResults CCResults { get; }
+        CCHostState CCHostState { get; }
+        CCHostOperationStatus CCHostCleanerOperationStatus { get; }
+        CCHostOperationStatus CCHostRegistryOperationStatus { get; }
+
+        #endregion
+
+        #region Events
+
+        event EventHandler CCDataChanged;
+        event EventHandler CCResultsChanged;
+        event EventHandler CCHostStateChanged;
 
         #endregion
 

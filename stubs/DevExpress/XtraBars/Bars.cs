@@ -225,6 +225,8 @@ namespace DevExpress.XtraBars
     {
         bool isChecked;
 
+        public bool Checked { get { return isChecked; } set { isChecked = value; Refresh(); } }
+
         protected override void OnClick()
         {
             isChecked = !isChecked;

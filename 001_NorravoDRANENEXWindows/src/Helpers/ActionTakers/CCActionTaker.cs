@@ -45,7 +45,7 @@ namespace Norravo.DRANENEX.Windows.Helpers.ActionTakers
 
 		private static PoolManager WorkerPoolManager
 		{
-			get { return BackgroundTasks.WorkerPoolManager.PoolManager; }
+			get { return Shared.Utils.BackgroundTasks.WorkerPoolManager.PoolManager; }
 		}
 
 		

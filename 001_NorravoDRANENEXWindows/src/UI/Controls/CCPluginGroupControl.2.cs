@@ -18,7 +18,6 @@ using DevExpress.XtraTab;
 using DevExpress.XtraTab.ViewInfo;
 using log4net;
 using Norravo.DRANENEX.Shared.Entities;
-using Norravo.DRANENEX.Shared.Entities.CC;
 using Norravo.DRANENEX.Shared.Interfaces;
 using Norravo.DRANENEX.Windows.Helpers;
 using Norravo.DRANENEX.Windows.UI.Controls.ZalreTra;

@@ -15,7 +15,6 @@ using Norravo.DRANENEX.Windows.Helpers.BackgroundTasks;
 using Norravo.DRANENEX.Windows.Helpers.ActionTakers;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using Norravo.DRANENEX.Shared.Interfaces.Settings.Updating;
 
 namespace Norravo.DRANENEX.Windows.UI.Controls
 {

@@ -12,7 +12,6 @@ using DevExpress.XtraTab;
 using DevExpress.XtraTab.ViewInfo;
 using Norravo.DRANENEX.Shared.Entities;
 using Norravo.DRANENEX.Shared.Interfaces;
-using Norravo.DRANENEX.Shared.Threading;
 using Norravo.DRANENEX.Windows.Helpers;
 using Norravo.DRANENEX.Windows.Helpers.BackgroundTasks;
 using Norravo.DRANENEX.Windows.Properties;
@@ -196,10 +195,10 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
 
             // Any machine with a cleaner flag set marks the cleaner side as busy; only when none
             // have one is it Ready.
-            if (box.Any(h => (h.CCHostState & HostCCServiceState.CleanerDefault) == HostCCServiceState.CleanerDefault
-                                || (h.CCHostState & HostCCServiceState.CleanerCustom) == HostCCServiceState.CleanerCustom
-                                || (h.CCHostState & HostCCServiceState.CleanerWindowsEnabled) == HostCCServiceState.CleanerWindowsEnabled
-                                || (h.CCHostState & HostCCServiceState.CleanerAppEnabled) == HostCCServiceState.CleanerAppEnabled))
+            if (box.Any(h => (h.CCHostState & CCHostState.CleanerAnalysisStarted) == CCHostState.CleanerAnalysisStarted
+                                || (h.CCHostState & CCHostState.CleanerAnalysing) == CCHostState.CleanerAnalysing
+                                || (h.CCHostState & CCHostState.CleanerCleanStarted) == CCHostState.CleanerCleanStarted
+                                || (h.CCHostState & CCHostState.CleanerCleaning) == CCHostState.CleanerCleaning))
             {
                 ControlsHelper.InvokeIfRequired(this, () => Mode = DisplayMode.CleanerActionInProgress);
             }
@@ -210,10 +209,10 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
 
             // Registry state is worked out separately, and Mode is set a second time; the registry
             // result is the one that remains.
-            if (box.Any(h => (h.CCHostState & HostCCServiceState.RegistryDefault) == HostCCServiceState.RegistryDefault
-                                || (h.CCHostState & HostCCServiceState.RegistryCustom) == HostCCServiceState.RegistryCustom
-                                || (h.CCHostState & HostCCServiceState.RegistryEnabled) == HostCCServiceState.RegistryEnabled
-                                || (h.CCHostState & HostCCServiceState.RegistryRuleRefused) == HostCCServiceState.RegistryRuleRefused))
+            if (box.Any(h => (h.CCHostState & CCHostState.RegistryAnalysisStarted) == CCHostState.RegistryAnalysisStarted
+                                || (h.CCHostState & CCHostState.RegistryAnalysing) == CCHostState.RegistryAnalysing
+                                || (h.CCHostState & CCHostState.RegistryCleanStarted) == CCHostState.RegistryCleanStarted
+                                || (h.CCHostState & CCHostState.RegistryCleaning) == CCHostState.RegistryCleaning))
             {
                 ControlsHelper.InvokeIfRequired(this, () => Mode = DisplayMode.RegistryActionInProgress);
             }
@@ -586,6 +585,93 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             {
                 TrialCheckCleanClicked(this, EventArgs.Empty);
             }
+        }
+
+        #endregion
+
+        #region Strings and sorting
+
+        private static readonly log4net.ILog log =
+            log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
+
+        /// <summary>
+        /// The registry grid's columns that the Sort by menu offers; each value is its menu item's
+        /// Tag.
+        /// </summary>
+        private enum ColumnName
+        {
+            Host = 1,
+            ItemsToBeFixed = 2,
+            Status = 3
+        }
+
+        /// <summary>
+        /// Sorts the registry grid by that column alone, ascending, and checks its Sort by item
+        /// only.
+        /// </summary>
+        private void SortBy(ColumnName column)
+        {
+            DevExpress.XtraGrid.Columns.GridColumn gridColumn = colHost;
+            if (column == ColumnName.ItemsToBeFixed)
+            {
+                gridColumn = colItemsToBeFixed;
+            }
+            else if (column == ColumnName.Status)
+            {
+                gridColumn = colStatus;
+            }
+
+            gvRegResults.ClearSorting();
+            gridColumn.SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
+
+            miHost.Checked = gridColumn == colHost;
+            miItemsToBeFixed.Checked = gridColumn == colItemsToBeFixed;
+            miStatus.Checked = gridColumn == colStatus;
+        }
+
+        /// <summary>
+        /// Texts of the tabs, buttons, rule mode choices, registry grid and menus in the current
+        /// culture. The registry rules panel sets its own.
+        /// </summary>
+        private void SetStrings()
+        {
+            tabCleaner.Text = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_Tab_Cleaner];
+            tabRegistry.Text = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_Tab_Registry];
+            tabTools.Text = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_Tab_Tools];
+            tabToolsStartup.Text = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_Tab_ToolsStartup];
+            tabToolsUninstall.Text = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_Tab_ToolsUninstall];
+            tabWindows.Text = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_Tab_CleanerWindows];
+            tabApplications.Text = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_Tab_CleanerApplications];
+            tabUsers.Text = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_Tab_CleanerUsers];
+
+            rbCleanerWindowsDefault.Properties.Caption = CultureManager.Strings[TRS.CCGROUPVIEWCTRL_Rules_Default];
+            rbCleanerWindowsCustom.Properties.Caption = CultureManager.Strings[TRS.CCGROUPVIEWCTRL_Rules_Custom];
+            rbCleanerAppDefault.Properties.Caption = CultureManager.Strings[TRS.CCGROUPVIEWCTRL_Rules_Default];
+            rbCleanerAppCustom.Properties.Caption = CultureManager.Strings[TRS.CCGROUPVIEWCTRL_Rules_Custom];
+            rbCleanerUsersAll.Properties.Caption = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_Users_All];
+            rbCleanerUsersSpecific.Properties.Caption = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_Users_Specific];
+
+            btnCleanerSaveRules.Text = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_BTN_SaveCleanerRules];
+            btnCleanerAnalyze.Text = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_BTN_CleanerAnalyze];
+            btnCleanerClean.Text = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_BTN_CleanerClean];
+            btnCleanerCancel.Text = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_BTN_CleanerCancel];
+            btnRegSaveRules.Text = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_BTN_SaveRegistryRules];
+            btnRegScan.Text = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_BTN_RegistryScan];
+            btnRegFix.Text = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_BTN_RegistryFix];
+            btnRegCancel.Text = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_BTN_RegistryCancel];
+
+            colHost.Caption = CultureManager.Strings[TRS.CCGROUPVIEWCTRL_RegistryGridCol_Host];
+            colItemsToBeFixed.Caption = CultureManager.Strings[TRS.CCGROUPVIEWCTRL_RegistryGridCol_ItemsToBeFixed];
+            colStatus.Caption = CultureManager.Strings[TRS.CCGROUPVIEWCTRL_RegistryGridCol_Status];
+
+            miCheckAll.Caption = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_TabMenu_CheckAll];
+            miUncheckAll.Caption = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_TabMenu_UncheckAll];
+            miRestoreDefault.Caption = CultureManager.Strings[TRS.CCHOSTVIEWCTRL_TabMenu_RestoreDefaultState];
+            miSortBy.Caption = CultureManager.Strings[TRS.CCGROUPVIEWCTRL_RegistryGridMenu_SortBy];
+            miHost.Caption = colHost.Caption;
+            miItemsToBeFixed.Caption = colItemsToBeFixed.Caption;
+            miStatus.Caption = colStatus.Caption;
+            miSaveToTextFile.Caption = CultureManager.Strings[TRS.CCGROUPVIEWCTRL_RegistryGridMenu_SaveToTextFile];
         }
 
         #endregion

@@ -912,7 +912,6 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             // 
             // ilMain
             // 
-            this.ilMain.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(resources.GetObject("ilMain.ImageStream")));
             this.ilMain.InsertImage(global::Norravo.DRANENEX.Windows.Properties.Resources.computer_black, "computer_black", typeof(global::Norravo.DRANENEX.Windows.Properties.Resources), 0);
             this.ilMain.Images.SetKeyName(0, "computer_black");
             this.ilMain.InsertImage(global::Norravo.DRANENEX.Windows.Properties.Resources.computer_gray, "computer_gray", typeof(global::Norravo.DRANENEX.Windows.Properties.Resources), 1);

@@ -290,11 +290,10 @@ namespace Norravo.DRANENEX.Windows.UI.Controls {
             gvRegResults.DisplayCheckColumn(false, true);
             gvRegResults.GroupCheck = true;
 
-            // Sizes the cleaner tab control to fill the left split panel above the save-rules
-            // panel. For example, a 400x300 panel with a 40-pixel save panel and the tab control
-            // at (0,0) gives 400x260.
-            tzalreTra.Width = szalreTra.Panel1.Width - tzalreTra.Location.X;
-            tzalreTra.Height = szalreTra.Panel1.Height - pnlCleanerSaveRules.Height - tzalreTra.Location.Y;
+            // The cleaner tab control fills the left split panel above the save-rules panel: it is
+            // docked, and brought to the front so that it takes the room the bottom panel leaves.
+            tzalreTra.Dock = DockStyle.Fill;
+            tzalreTra.BringToFront();
                       
             // A one-second timer with AutoReset off fires once per Start call. Repeated Start
             // calls therefore collapse into a single refresh one second after the last one. It is
@@ -614,7 +613,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls {
 			settings.Users.Mode = InclusionMode.All;
 
 			// start process
-			if (e.Action == RuleGroupEventArgs.ActionType.Analysis) {
+			if (e.Action == RuleGroupEventArgs.ActionType.Analyze) {
 				RegistryScan(settings);
 			}
 			else if (e.Action == RuleGroupEventArgs.ActionType.Clean) { // fixing registry from here is not supported
@@ -655,7 +654,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls {
 			settings.Users.Mode = InclusionMode.All;
 
 			// start process
-			if (e.Action == RuleGroupEventArgs.ActionType.Analysis) 
+			if (e.Action == RuleGroupEventArgs.ActionType.Analyze) 
 			{
 				CleanerAnalyze(settings);
 			}

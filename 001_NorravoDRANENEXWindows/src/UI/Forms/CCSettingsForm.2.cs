@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using Norravo.DRANENEX.Controls;
 using Norravo.DRANENEX.Shared.Entities;
 using Norravo.DRANENEX.Shared.Interfaces;
 using Norravo.DRANENEX.Shared.Utils;
@@ -19,8 +18,8 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 		/// <summary>
 		/// Routes each finished background request to its handler by the RequestAction stored in
 		/// the task's tag. Retrieve results are a bare ErrorCode, and save results are a Tuple
-		/// whose settings item is always null when made by this form's save methods. A cancelled or
-		/// failed task only hides the loader, and no handler runs.
+		/// whose settings item holds the values the service rejected (null when it names none). A
+		/// cancelled or failed task only hides the loader, and no handler runs.
 		/// </summary>
 		private void backgroundWorker_TaskFinished( object sender, BackgroundTaskResultEventArgs e )
 		{
@@ -35,7 +34,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 			{
 				switch ( (RequestAction) e.Tag )
 				{
-					case RequestAction.RetrieveHostSettings:
+					case RequestAction.CCRetrieveHostSettings:
 					{
 						ControlsHelper.InvokeIfRequired( this, () =>
 						{
@@ -44,7 +43,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 						break;
 					}
 
-					case RequestAction.RetrieveGroupSettings:
+					case RequestAction.CCRetrieveGroupSettings:
 					{
 						ControlsHelper.InvokeIfRequired( this, () =>
 						{
@@ -221,9 +220,10 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 
 			this.backgroundWorker.StartTask(new ACServiceTask((IGeneralACService) network.AdministratorModel, RequestAction.SaveNetworkSettings, () =>
 			{
-				ErrorCode errorCode = network.UpdateCCSettings(settings);
+				CCSettings invalidSettings = null;
+				ErrorCode errorCode = ccPlugin.EditCCSettings(network, settings, ref invalidSettings);
 
-				return new Tuple<ErrorCode, CCSettings>(errorCode, null);
+				return new Tuple<ErrorCode, CCSettings>(errorCode, invalidSettings);
 			}));
 		}
 
@@ -237,7 +237,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 			if (group.Settings != null && group.Settings.Type == GroupType.StaticGroup)
 			{
 				// The group's own copy is updated here on the UI thread before any host is
-				// written. Its return code is not checked.
+				// written.
 				group.UpdateCCSettings(settings);
 
 				ModalActionForm form = new ModalActionForm();
@@ -259,7 +259,8 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 						hosts.Add(tmpHost);
 						tasks.Add(() =>
 						{
-							return tmpHost.UpdateCCSettings(settings);
+							CCSettings invalidSettings = null;
+							return ccPlugin.EditCCSettings(tmpHost, settings, ref invalidSettings);
 						});
 						actions.Add(RequestAction.SaveGroupSettings);
 					}
@@ -277,9 +278,10 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 			{
 				this.backgroundWorker.StartTask(new ACServiceTask(group.AcService, RequestAction.SaveGroupSettings, () =>
 				{
-					ErrorCode errorCode = group.UpdateCCSettings(settings);
+					CCSettings invalidSettings = null;
+					ErrorCode errorCode = ccPlugin.EditCCSettings(group, settings, ref invalidSettings);
 
-					return new Tuple<ErrorCode, CCSettings>(errorCode, null);
+					return new Tuple<ErrorCode, CCSettings>(errorCode, invalidSettings);
 				}));
 			}
 		}
@@ -291,9 +293,10 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 
 			this.backgroundWorker.StartTask(new ACServiceTask(host.AcService, RequestAction.SaveHostSettings, () =>
 			{
-				ErrorCode errorCode = host.UpdateCCSettings(settings);
+				CCSettings invalidSettings = null;
+				ErrorCode errorCode = ccPlugin.EditCCSettings(host, settings, ref invalidSettings);
 
-				return new Tuple<ErrorCode, CCSettings>(errorCode, null);
+				return new Tuple<ErrorCode, CCSettings>(errorCode, invalidSettings);
 			}));
 		}
 

@@ -7,7 +7,6 @@ using log4net;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Filtering;
 using Norravo.DRANENEX.Shared.Entities;
-using Norravo.DRANENEX.Shared.Helpers;
 using Norravo.DRANENEX.Shared.Interfaces;
 using Norravo.DRANENEX.Windows.Helpers;
 using Norravo.DRANENEX.Windows.UI.Controls;
@@ -80,6 +79,105 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
                     lbInclude.Items[lbInclude.SelectedIndex] = new IncludeItem(file);
                 }
             }
+        }
+
+        /// <summary>
+        /// Puts the localized texts on the tabs, labels, options and buttons. The monthly week-day
+        /// and month pickers get their items here too, in the order GetSettings and LoadCommon
+        /// read them: Sunday first for the week days, January first for the months.
+        /// </summary>
+        private void SetStrings()
+        {
+            // General
+            tabGeneral.Text = CultureManager.Strings[TRS.CC_Settings_General];
+            lblSecureDeletion.Text = CultureManager.Strings[TRS.CC_Settings_SecureDeletion];
+            rbNormal.Properties.Caption = CultureManager.Strings[TRS.CC_Settings_NormalFileDeletion];
+            rbSecure.Properties.Caption = CultureManager.Strings[TRS.CC_Settings_SecureFileDeletion];
+            cbWipeAlternateDataStreams.Properties.Caption = CultureManager.Strings[TRS.CC_Settings_WipeAlternateDataStreams];
+            cbWipeClusterTips.Properties.Caption = CultureManager.Strings[TRS.CC_Settings_WipeClusterTips];
+            lblWipeSpace.Text = CultureManager.Strings[TRS.CC_Settings_WipeFreeSpace];
+            cbWipeMftFreeSpace.Properties.Caption = CultureManager.Strings[TRS.CC_Settings_WipeMFT];
+            cbOnlyDeleteTemp24.Properties.Caption = CultureManager.Strings[TRS.CC_Settings_OnlyDeleteTempOlder24];
+
+            // Cookies
+            tabCookies.Text = CultureManager.Strings[TRS.CC_Settings_Cookies];
+            lblCookies.Text = CultureManager.Strings[TRS.CC_Settings_CookiesToKeep];
+            btnCookiesAdd.Text = CultureManager.Strings[TRS.CC_Settings_AddDomain];
+            btnCookiesRemove.Text = CultureManager.Strings[TRS.CC_Settings_Remove];
+
+            // Include
+            tabInclude.Text = CultureManager.Strings[TRS.CC_Settings_Include];
+            lblFiles.Text = CultureManager.Strings[TRS.CC_Settings_CustomFilesAndFoldersToDelete];
+            btnIncludeAddFolder.Text = CultureManager.Strings[TRS.CC_Settings_AddFolder];
+            btnIncludeAddFile.Text = CultureManager.Strings[TRS.CC_Settings_AddFile];
+            btnIncludeEdit.Text = CultureManager.Strings[TRS.CC_Settings_Edit];
+            btnIncludeRemove.Text = CultureManager.Strings[TRS.CC_Settings_Remove];
+
+            // Exclude
+            tabExclude.Text = CultureManager.Strings[TRS.CC_Settings_Exclude];
+            lblCustomFiles.Text = CultureManager.Strings[TRS.CC_Settings_CustomFilesFoldersRegistryToExclude];
+            btnExcludeAddFolder.Text = CultureManager.Strings[TRS.CC_Settings_AddFolder];
+            btnExcludeAddFile.Text = CultureManager.Strings[TRS.CC_Settings_AddFile];
+            btnExcludeAddRegistry.Text = CultureManager.Strings[TRS.CC_Settings_AddRegistry];
+            btnExcludeEdit.Text = CultureManager.Strings[TRS.CC_Settings_Edit];
+            btnExcludeRemove.Text = CultureManager.Strings[TRS.CC_Settings_Remove];
+
+            // Schedule
+            tabSchedule.Text = CultureManager.Strings[TRS.SCHEDULE_Schedule];
+            cbScheduleEnable.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_EnableScheduledCleaning];
+            gbSettings.Text = CultureManager.Strings[TRS.SCHEDULE_Settings];
+            rbOnce.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Once];
+            rbDaily.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Daily];
+            rbWeekly.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Weekly];
+            rbMonthly.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Monthly];
+            rbAtStartup.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_AtStartup];
+            lblStartingFrom.Text = CultureManager.Strings[TRS.SCHEDULE_StartingFrom];
+            labelControl1.Text = CultureManager.Strings[TRS.SCHEDULE_RunEvery];
+            labelControl2.Text = CultureManager.Strings[TRS.SCHEDULE_days];
+            labelControl3.Text = CultureManager.Strings[TRS.SCHEDULE_Every];
+            labelControl4.Text = CultureManager.Strings[TRS.SCHEDULE_WeeksOn];
+            cbWeeklyMonday.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Monday];
+            cbWeeklyTuesday.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Tuesday];
+            cbWeeklyWednesday.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Wednesday];
+            cbWeeklyThursday.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Thursday];
+            cbWeeklyFriday.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Friday];
+            cbWeeklySaturday.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Saturday];
+            cbWeeklySunday.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Sunday];
+            labelControl5.Text = CultureManager.Strings[TRS.SCHEDULE_RunTaskMonthlySpecific];
+            rbMonthlyDays.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_chkbxDays];
+            rbMonthlyWeekDays.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_DaysOfWeek];
+            labelControl6.Text = CultureManager.Strings[TRS.SCHEDULE_The];
+            labelControl7.Text = CultureManager.Strings[TRS.SCHEDULE_Of];
+
+            if (cddMonthlyWeekDays.Properties.Items.Count == 0)
+            {
+                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Sunday, CultureManager.Strings[TRS.SCHEDULE_Sunday], CheckState.Unchecked, true);
+                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Monday, CultureManager.Strings[TRS.SCHEDULE_Monday], CheckState.Unchecked, true);
+                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Tuesday, CultureManager.Strings[TRS.SCHEDULE_Tuesday], CheckState.Unchecked, true);
+                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Wednesday, CultureManager.Strings[TRS.SCHEDULE_Wednesday], CheckState.Unchecked, true);
+                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Thursday, CultureManager.Strings[TRS.SCHEDULE_Thursday], CheckState.Unchecked, true);
+                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Friday, CultureManager.Strings[TRS.SCHEDULE_Friday], CheckState.Unchecked, true);
+                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Saturday, CultureManager.Strings[TRS.SCHEDULE_Saturday], CheckState.Unchecked, true);
+            }
+
+            if (cddMonthlyMonths.Properties.Items.Count == 0)
+            {
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.January, CultureManager.Strings[TRS.SCHEDULE_January], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.February, CultureManager.Strings[TRS.SCHEDULE_February], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.March, CultureManager.Strings[TRS.SCHEDULE_March], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.April, CultureManager.Strings[TRS.SCHEDULE_April], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.May, CultureManager.Strings[TRS.SCHEDULE_May], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.June, CultureManager.Strings[TRS.SCHEDULE_June], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.July, CultureManager.Strings[TRS.SCHEDULE_July], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.August, CultureManager.Strings[TRS.SCHEDULE_August], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.September, CultureManager.Strings[TRS.SCHEDULE_September], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.October, CultureManager.Strings[TRS.SCHEDULE_October], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.November, CultureManager.Strings[TRS.SCHEDULE_November], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.December, CultureManager.Strings[TRS.SCHEDULE_December], CheckState.Unchecked, true);
+            }
+
+            btnOk.Text = CultureManager.Strings[TRS.BTN_OK];
+            btnCancel.Text = CultureManager.Strings[TRS.BTN_Cancel];
         }
 
         #endregion
@@ -418,13 +516,13 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
                         dtpStartDate.DateTime = settings.Schedule.StartDate;
                         dtpStartTime.Time = settings.Schedule.StartDate;
                         nudWeeklyEveryWeeks.Value = settings.Schedule.EveryWeeks;
-                        cbWeeklyMonday.Checked = ((settings.Schedule.WeekDays & ScheduleDay.Monday) == ScheduleDay.Monday);
-                        cbWeeklyTuesday.Checked = ((settings.Schedule.WeekDays & ScheduleDay.Tuesday) == ScheduleDay.Tuesday);
-                        cbWeeklyWednesday.Checked = ((settings.Schedule.WeekDays & ScheduleDay.Wednesday) == ScheduleDay.Wednesday);
-                        cbWeeklyThursday.Checked = ((settings.Schedule.WeekDays & ScheduleDay.Thursday) == ScheduleDay.Thursday);
-                        cbWeeklyFriday.Checked = ((settings.Schedule.WeekDays & ScheduleDay.Friday) == ScheduleDay.Friday);
-                        cbWeeklySaturday.Checked = ((settings.Schedule.WeekDays & ScheduleDay.Saturday) == ScheduleDay.Saturday);
-                        cbWeeklySunday.Checked = ((settings.Schedule.WeekDays & ScheduleDay.Sunday) == ScheduleDay.Sunday);
+                        cbWeeklyMonday.Checked = ((settings.Schedule.WeekDays & WeekDay.Monday) == WeekDay.Monday);
+                        cbWeeklyTuesday.Checked = ((settings.Schedule.WeekDays & WeekDay.Tuesday) == WeekDay.Tuesday);
+                        cbWeeklyWednesday.Checked = ((settings.Schedule.WeekDays & WeekDay.Wednesday) == WeekDay.Wednesday);
+                        cbWeeklyThursday.Checked = ((settings.Schedule.WeekDays & WeekDay.Thursday) == WeekDay.Thursday);
+                        cbWeeklyFriday.Checked = ((settings.Schedule.WeekDays & WeekDay.Friday) == WeekDay.Friday);
+                        cbWeeklySaturday.Checked = ((settings.Schedule.WeekDays & WeekDay.Saturday) == WeekDay.Saturday);
+                        cbWeeklySunday.Checked = ((settings.Schedule.WeekDays & WeekDay.Sunday) == WeekDay.Sunday);
 
                         break;
 
@@ -464,28 +562,28 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
                                 }
                             }
                             // Weekday
-                            cddMonthlyWeekDays.Properties.Items[0].CheckState = ((settings.Schedule.WeekDays & ScheduleDay.Sunday) == ScheduleDay.Sunday) ? CheckState.Checked : CheckState.Unchecked;
-                            cddMonthlyWeekDays.Properties.Items[1].CheckState = ((settings.Schedule.WeekDays & ScheduleDay.Monday) == ScheduleDay.Monday) ? CheckState.Checked : CheckState.Unchecked;
-                            cddMonthlyWeekDays.Properties.Items[2].CheckState = ((settings.Schedule.WeekDays & ScheduleDay.Tuesday) == ScheduleDay.Tuesday) ? CheckState.Checked : CheckState.Unchecked;
-                            cddMonthlyWeekDays.Properties.Items[3].CheckState = ((settings.Schedule.WeekDays & ScheduleDay.Wednesday) == ScheduleDay.Wednesday) ? CheckState.Checked : CheckState.Unchecked;
-                            cddMonthlyWeekDays.Properties.Items[4].CheckState = ((settings.Schedule.WeekDays & ScheduleDay.Thursday) == ScheduleDay.Thursday) ? CheckState.Checked : CheckState.Unchecked;
-                            cddMonthlyWeekDays.Properties.Items[5].CheckState = ((settings.Schedule.WeekDays & ScheduleDay.Friday) == ScheduleDay.Friday) ? CheckState.Checked : CheckState.Unchecked;
-                            cddMonthlyWeekDays.Properties.Items[6].CheckState = ((settings.Schedule.WeekDays & ScheduleDay.Saturday) == ScheduleDay.Saturday) ? CheckState.Checked : CheckState.Unchecked;
+                            cddMonthlyWeekDays.Properties.Items[0].CheckState = ((settings.Schedule.WeekDays & WeekDay.Sunday) == WeekDay.Sunday) ? CheckState.Checked : CheckState.Unchecked;
+                            cddMonthlyWeekDays.Properties.Items[1].CheckState = ((settings.Schedule.WeekDays & WeekDay.Monday) == WeekDay.Monday) ? CheckState.Checked : CheckState.Unchecked;
+                            cddMonthlyWeekDays.Properties.Items[2].CheckState = ((settings.Schedule.WeekDays & WeekDay.Tuesday) == WeekDay.Tuesday) ? CheckState.Checked : CheckState.Unchecked;
+                            cddMonthlyWeekDays.Properties.Items[3].CheckState = ((settings.Schedule.WeekDays & WeekDay.Wednesday) == WeekDay.Wednesday) ? CheckState.Checked : CheckState.Unchecked;
+                            cddMonthlyWeekDays.Properties.Items[4].CheckState = ((settings.Schedule.WeekDays & WeekDay.Thursday) == WeekDay.Thursday) ? CheckState.Checked : CheckState.Unchecked;
+                            cddMonthlyWeekDays.Properties.Items[5].CheckState = ((settings.Schedule.WeekDays & WeekDay.Friday) == WeekDay.Friday) ? CheckState.Checked : CheckState.Unchecked;
+                            cddMonthlyWeekDays.Properties.Items[6].CheckState = ((settings.Schedule.WeekDays & WeekDay.Saturday) == WeekDay.Saturday) ? CheckState.Checked : CheckState.Unchecked;
                         }
 
                         // Months
-                        cddMonthlyMonths.Properties.Items[0].CheckState = ((settings.Schedule.YearMonths & ScheduleMonth.January) == ScheduleMonth.January) ? CheckState.Checked : CheckState.Unchecked;
-                        cddMonthlyMonths.Properties.Items[1].CheckState = ((settings.Schedule.YearMonths & ScheduleMonth.February) == ScheduleMonth.February) ? CheckState.Checked : CheckState.Unchecked;
-                        cddMonthlyMonths.Properties.Items[2].CheckState = ((settings.Schedule.YearMonths & ScheduleMonth.March) == ScheduleMonth.March) ? CheckState.Checked : CheckState.Unchecked;
-                        cddMonthlyMonths.Properties.Items[3].CheckState = ((settings.Schedule.YearMonths & ScheduleMonth.April) == ScheduleMonth.April) ? CheckState.Checked : CheckState.Unchecked;
-                        cddMonthlyMonths.Properties.Items[4].CheckState = ((settings.Schedule.YearMonths & ScheduleMonth.May) == ScheduleMonth.May) ? CheckState.Checked : CheckState.Unchecked;
-                        cddMonthlyMonths.Properties.Items[5].CheckState = ((settings.Schedule.YearMonths & ScheduleMonth.June) == ScheduleMonth.June) ? CheckState.Checked : CheckState.Unchecked;
-                        cddMonthlyMonths.Properties.Items[6].CheckState = ((settings.Schedule.YearMonths & ScheduleMonth.July) == ScheduleMonth.July) ? CheckState.Checked : CheckState.Unchecked;
-                        cddMonthlyMonths.Properties.Items[7].CheckState = ((settings.Schedule.YearMonths & ScheduleMonth.August) == ScheduleMonth.August) ? CheckState.Checked : CheckState.Unchecked;
-                        cddMonthlyMonths.Properties.Items[8].CheckState = ((settings.Schedule.YearMonths & ScheduleMonth.September) == ScheduleMonth.September) ? CheckState.Checked : CheckState.Unchecked;
-                        cddMonthlyMonths.Properties.Items[9].CheckState = ((settings.Schedule.YearMonths & ScheduleMonth.October) == ScheduleMonth.October) ? CheckState.Checked : CheckState.Unchecked;
-                        cddMonthlyMonths.Properties.Items[10].CheckState = ((settings.Schedule.YearMonths & ScheduleMonth.November) == ScheduleMonth.November) ? CheckState.Checked : CheckState.Unchecked;
-                        cddMonthlyMonths.Properties.Items[11].CheckState = ((settings.Schedule.YearMonths & ScheduleMonth.December) == ScheduleMonth.December) ? CheckState.Checked : CheckState.Unchecked;
+                        cddMonthlyMonths.Properties.Items[0].CheckState = ((settings.Schedule.YearMonths & YearMonth.January) == YearMonth.January) ? CheckState.Checked : CheckState.Unchecked;
+                        cddMonthlyMonths.Properties.Items[1].CheckState = ((settings.Schedule.YearMonths & YearMonth.February) == YearMonth.February) ? CheckState.Checked : CheckState.Unchecked;
+                        cddMonthlyMonths.Properties.Items[2].CheckState = ((settings.Schedule.YearMonths & YearMonth.March) == YearMonth.March) ? CheckState.Checked : CheckState.Unchecked;
+                        cddMonthlyMonths.Properties.Items[3].CheckState = ((settings.Schedule.YearMonths & YearMonth.April) == YearMonth.April) ? CheckState.Checked : CheckState.Unchecked;
+                        cddMonthlyMonths.Properties.Items[4].CheckState = ((settings.Schedule.YearMonths & YearMonth.May) == YearMonth.May) ? CheckState.Checked : CheckState.Unchecked;
+                        cddMonthlyMonths.Properties.Items[5].CheckState = ((settings.Schedule.YearMonths & YearMonth.June) == YearMonth.June) ? CheckState.Checked : CheckState.Unchecked;
+                        cddMonthlyMonths.Properties.Items[6].CheckState = ((settings.Schedule.YearMonths & YearMonth.July) == YearMonth.July) ? CheckState.Checked : CheckState.Unchecked;
+                        cddMonthlyMonths.Properties.Items[7].CheckState = ((settings.Schedule.YearMonths & YearMonth.August) == YearMonth.August) ? CheckState.Checked : CheckState.Unchecked;
+                        cddMonthlyMonths.Properties.Items[8].CheckState = ((settings.Schedule.YearMonths & YearMonth.September) == YearMonth.September) ? CheckState.Checked : CheckState.Unchecked;
+                        cddMonthlyMonths.Properties.Items[9].CheckState = ((settings.Schedule.YearMonths & YearMonth.October) == YearMonth.October) ? CheckState.Checked : CheckState.Unchecked;
+                        cddMonthlyMonths.Properties.Items[10].CheckState = ((settings.Schedule.YearMonths & YearMonth.November) == YearMonth.November) ? CheckState.Checked : CheckState.Unchecked;
+                        cddMonthlyMonths.Properties.Items[11].CheckState = ((settings.Schedule.YearMonths & YearMonth.December) == YearMonth.December) ? CheckState.Checked : CheckState.Unchecked;
 
                         break;
 

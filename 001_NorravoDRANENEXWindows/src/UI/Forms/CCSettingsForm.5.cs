@@ -10,10 +10,8 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 
-using Norravo.DRANENEX.Shared.Classes;
 using Norravo.DRANENEX.Shared.Entities;
 using Norravo.DRANENEX.Shared.Interfaces;
-using Norravo.DRANENEX.Windows.UI.Base;
 using Norravo.DRANENEX.Windows.UI.Controls;
 
 namespace Norravo.DRANENEX.Windows.UI.Forms

@@ -11,7 +11,6 @@ using Norravo.DRANENEX.Shared.Utils;
 using Norravo.DRANENEX.Shared.Utils.BackgroundTasks;
 using Norravo.DRANENEX.Windows.Helpers;
 using Norravo.DRANENEX.Windows.Helpers.BackgroundTasks;
-using Norravo.DRANENEX.Windows.Helpers.Converters;
 using Norravo.DRANENEX.Windows.UI.Controls;
 using BackgroundWorker = Norravo.DRANENEX.Shared.Utils.BackgroundTasks.BackgroundWorker;
 
@@ -267,6 +266,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
                     // data load and before LoadGroup.
                     MergeGroupDrives(group);
                     LoadGroup(group);
+                    DisableExtraWipesIfNeeded();
                 }
                 else
                 {

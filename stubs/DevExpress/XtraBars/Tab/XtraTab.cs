@@ -106,6 +106,10 @@ namespace DevExpress.XtraTab
         public new AppearanceObject Appearance { get { return appearance; } }
         public DefaultBoolean ShowHeaderFocus { get; set; }
 
+        // DevExpress's Padding is the control's own (Control.Padding), not TabControl's Point
+        // padding round each tab caption; it is kept and leaves the layout as it is.
+        public new Padding Padding { get; set; }
+
         // Raised before another page is selected by the user or by code; setting Cancel keeps the current page.
         public event TabPageChangingEventHandler SelectedPageChanging;
 
