@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -14,7 +13,6 @@ using Norravo.DRANENEX.Windows.Helpers.ActionTakers;
 using Norravo.DRANENEX.Windows.UI.Controls;
 using Norravo.DRANENEX.Windows.UI.Forms;
 using Xunit;
-using Timer = System.Windows.Forms.Timer;
 
 namespace Norravo.DRANENEX.Tests.Console
 {
@@ -30,11 +28,11 @@ namespace Norravo.DRANENEX.Tests.Console
         {
             using (StandInService service = new StandInService())
             {
-                ProtoGroupType office = AddGroup(service);
+                ProtoGroupType office = service.AddGroup();
                 CCPlugin plugin = Register();
                 CCSettings seed = new CCSettings { CookieDomains = new List<string> { "example.org" } };
                 CCSettings invalid = null;
-                Assert.Equal(ErrorCode.NoError, plugin.EditCCSettings(GroupOf(service.Connect(), office), seed, ref invalid));
+                Assert.Equal(ErrorCode.NoError, plugin.EditCCSettings(StandInService.GroupOf(service.Connect(), office), seed, ref invalid));
 
                 CCSettingsForm form = OpenSettings(service, office);
                 Assert.Equal(new[] { "example.org" }, Items(form, "lbCookieDomains"));
@@ -44,15 +42,15 @@ namespace Norravo.DRANENEX.Tests.Console
                 MessageBoxes.Field<CheckEdit>(form, "rbWeekly").Checked = true;
                 MessageBoxes.Field<PFUpDownControl>(form, "nudWeeklyEveryWeeks").Value = 3;
                 foreach (string day in WeekDays) { MessageBoxes.Field<CheckEdit>(form, "cbWeekly" + day).Checked = day == "Tuesday" || day == "Saturday"; }
-                WhileOpen(f => Fill<CCFolderEditForm>(f, d => { d.Path = "C:\\Logs"; d.Recurse = RecurseMode.FilesOnly; }),
+                MessageBoxes.WhileOpen(f => MessageBoxes.Fill<CCFolderEditForm>(f, d => { d.Path = "C:\\Logs"; d.Recurse = RecurseMode.FilesOnly; }),
                     () => MessageBoxes.Click(form, "btnIncludeAddFolder_Click"));
-                WhileOpen(f => Fill<CCFileEditForm>(f, d => d.Path = "C:\\Keep\\notes.txt"),
+                MessageBoxes.WhileOpen(f => MessageBoxes.Fill<CCFileEditForm>(f, d => d.Path = "C:\\Keep\\notes.txt"),
                     () => MessageBoxes.Click(form, "btnExcludeAddFile_Click"));
-                WhileOpen(f => Fill<AddCookieDomainForm>(f, d => MessageBoxes.Field<Control>(d, "txtDomain").Text = "example.net"),
+                MessageBoxes.WhileOpen(f => MessageBoxes.Fill<AddCookieDomainForm>(f, d => MessageBoxes.Field<Control>(d, "txtDomain").Text = "example.net"),
                     () => MessageBoxes.Click(form, "btnCookiesAdd_Click"));
 
                 // A group's save asks first whether to overwrite its hosts' settings.
-                WhileOpen(AnswerYes, () => { Run(form, "btnOk_Click"); Pump(() => !form.Visible); });
+                MessageBoxes.WhileOpen(MessageBoxes.AnswerYes, () => { MessageBoxes.Run(form, "btnOk_Click"); MessageBoxes.Pump(() => !form.Visible); });
                 Assert.False(form.Visible, "the form closes once the service took the settings");
                 form.Cleanup();
 
@@ -76,7 +74,7 @@ namespace Norravo.DRANENEX.Tests.Console
         {
             using (StandInService service = new StandInService())
             {
-                ProtoGroupType office = AddGroup(service);
+                ProtoGroupType office = service.AddGroup();
                 CCPlugin plugin = Register();
                 // The host's rules as its agent reported them: of the browser's two rules only Cache is selected.
                 Assert.Equal(ErrorCode.NoError, plugin.EditCCRules(HostOf(service, office, null), Rules()));
@@ -106,7 +104,7 @@ namespace Norravo.DRANENEX.Tests.Console
         {
             using (StandInService service = new StandInService())
             {
-                ProtoGroupType office = AddGroup(service);
+                ProtoGroupType office = service.AddGroup();
                 Register();
                 int analyses = 0;
                 ManagementService.StandIn.ServiceState.Handler analyse = service.State.Handlers[RequestAction.CZalreTraAnalyzeHost];
@@ -141,25 +139,10 @@ namespace Norravo.DRANENEX.Tests.Console
             return plugin;
         }
 
-        private static ProtoGroupType AddGroup(StandInService service)
-        {
-            ProtoHostType host = new ProtoHostType { settings = new ProtoHostSettingsType { guid = Guid.NewGuid().ToString(), name = "PC-01" }, state = ProtoHostStateType.onlineForThisDranenex };
-            ProtoGroupType group = new ProtoGroupType { settings = new ProtoGroupSettingsType { guid = Guid.NewGuid().ToString(), name = "Office" }, hosts = new[] { host } };
-            lock (service.State.Sync) { service.State.Groups.Add(group); }
-            return group;
-        }
-
-        private static HostGroup GroupOf(AdministratorModel model, ProtoGroupType group)
-        {
-            HostGroup local = new HostGroup(group, true);
-            model.Network.AddGroup(local);
-            return local;
-        }
-
         // The group's host on a new connection; with a plugin, its rules read in as the network tree does.
         private static Host HostOf(StandInService service, ProtoGroupType group, CCPlugin plugin)
         {
-            Host host = (Host)GroupOf(service.Connect(), group).Hosts[0];
+            Host host = (Host)StandInService.GroupOf(service.Connect(), group).Hosts[0];
             if (plugin != null) { Assert.Equal(ErrorCode.NoError, plugin.RefreshCCRules(host)); }
             return host;
         }
@@ -167,9 +150,9 @@ namespace Norravo.DRANENEX.Tests.Console
         private static CCSettingsForm OpenSettings(StandInService service, ProtoGroupType group)
         {
             CCSettingsForm form = new CCSettingsForm();
-            form.Initialize(GroupOf(service.Connect(), group));
+            form.Initialize(StandInService.GroupOf(service.Connect(), group));
             form.Show();
-            Pump(() => Items(form, "lbCookieDomains").Length > 0);
+            MessageBoxes.Pump(() => Items(form, "lbCookieDomains").Length > 0);
             return form;
         }
 
@@ -200,51 +183,6 @@ namespace Norravo.DRANENEX.Tests.Console
             CCRuleGroup browser = new CCRuleGroup { Id = 10, Name = "Browser", Rules = new List<CCRule> {
                 new CCRule { Id = 1, Name = "Cache", Selected = true }, new CCRule { Id = 2, Name = "History", Selected = false } } };
             return new CCSettings { ApplicationRules = new CCRules { Mode = RulesMode.Custom, Groups = new List<CCRuleGroup> { browser } } };
-        }
-
-        // Runs the action (which opens modal windows) and hands each window it opens to handle once.
-        private static void WhileOpen(Action<Form> handle, Action action)
-        {
-            HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            using (Timer timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (sender, e) => { foreach (Form open in Application.OpenForms.Cast<Form>().Where(seen.Add).ToList()) { handle(open); } };
-                timer.Start();
-                action();
-            }
-        }
-
-        // Fills a dialog of type T as the user would, then presses its OK.
-        private static void Fill<T>(Form open, Action<T> fill) where T : Form
-        {
-            T dialog = open as T;
-            if (dialog != null)
-            {
-                fill(dialog);
-                MessageBoxes.Click(dialog, "btnOk_Click");
-            }
-        }
-
-        private static void AnswerYes(Form open)
-        {
-            Button yes = open.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
-            if (open.GetType().Name == "MessageBoxForm" && yes != null) { yes.PerformClick(); }
-        }
-
-        // Runs a private click handler without closing the message boxes it shows.
-        private static void Run(Control control, string handler)
-        {
-            control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { control, EventArgs.Empty });
-        }
-
-        private static void Pump(Func<bool> until)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (!until() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
     }
 }

@@ -82,6 +82,30 @@ namespace Norravo.DRANENEX.Tests.Service
         }
 
         /// <summary>
+        /// Adds a group "Office" with one online host "PC-01" to the service's network.
+        /// </summary>
+        public ProtoGroupType AddGroup()
+        {
+            ProtoHostType host = new ProtoHostType { settings = new ProtoHostSettingsType { guid = Guid.NewGuid().ToString(), name = "PC-01" }, state = ProtoHostStateType.onlineForThisDranenex };
+            ProtoGroupType group = new ProtoGroupType { settings = new ProtoGroupSettingsType { guid = Guid.NewGuid().ToString(), name = "Office" }, hosts = new[] { host } };
+            lock (State.Sync)
+            {
+                State.Groups.Add(group);
+            }
+            return group;
+        }
+
+        /// <summary>
+        /// The service's group in a connected model, as the network listing adds it.
+        /// </summary>
+        public static HostGroup GroupOf(AdministratorModel model, ProtoGroupType group)
+        {
+            HostGroup local = new HostGroup(group, true);
+            model.Network.AddGroup(local);
+            return local;
+        }
+
+        /// <summary>
         /// A plugin initialised on its own pool, as the console's start does.
         /// </summary>
         public static T Plugin<T>() where T : IPlugin, new()

@@ -35,7 +35,7 @@ namespace Norravo.DRANENEX.Windows.Helpers.ActionTakers
         {
             get
             {
-                return Helpers.BackgroundTasks.WorkerPoolManager.PoolManager;
+                return Shared.Utils.BackgroundTasks.WorkerPoolManager.PoolManager;
             }
         }
 

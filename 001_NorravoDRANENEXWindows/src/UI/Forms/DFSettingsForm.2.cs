@@ -11,6 +11,8 @@ using Norravo.DRANENEX.Windows.Helpers;
 using Norravo.DRANENEX.Windows.Helpers.BackgroundTasks;
 using Norravo.DRANENEX.Windows.UI.Controls;
 using Norravo.DRANENEX.Windows.UI.Forms.Defraggler;
+using DFWeekDays = Norravo.DRANENEX.Shared.Entities.WeekDay;
+using DFYearMonths = Norravo.DRANENEX.Shared.Entities.YearMonth;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -28,7 +30,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 		/// <param name="e">Event arguments</param>
 		private void backgroundWorker_TaskFinished(object sender, BackgroundTaskResultEventArgs e)
 		{
-			this.InvokeIfRequired(this.HideLoader);
+			ControlsHelper.InvokeIfRequired(this, this.HideLoader);
 			// A cancelled or failed task leaves the form as it is, and no Process handler runs;
 			// the loader is hidden first in every case.
 			if (!e.Cancelled && e.Error == null)
@@ -40,32 +42,32 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 				{
 					// The handlers update controls and may close the form, so each one is
 					// marshalled to the UI thread.
-					case RequestAction.DFRetrieveHostSettings: this.InvokeIfRequired(() =>
+					case RequestAction.DFRetrieveHostSettings: ControlsHelper.InvokeIfRequired(this, () =>
 						{
 							this.ProcessDFRetrieveHostSettings((ErrorCode)e.Result);
 						});
 						break;
-					case RequestAction.DFRetrieveGroupSettings: this.InvokeIfRequired(() =>
+					case RequestAction.DFRetrieveGroupSettings: ControlsHelper.InvokeIfRequired(this, () =>
 						{
 							this.ProcessDFRetrieveGroupSettings((ErrorCode)e.Result);
 						});
 						break;
-					case RequestAction.DFRetrieveNetworkSettings: this.InvokeIfRequired(() =>
+					case RequestAction.DFRetrieveNetworkSettings: ControlsHelper.InvokeIfRequired(this, () =>
 						{
 							this.ProcessDFRetrieveNetworkSettings((ErrorCode)e.Result);
 						});
 						break;
-					case RequestAction.DFSaveHostSettings: this.InvokeIfRequired(() =>
+					case RequestAction.DFSaveHostSettings: ControlsHelper.InvokeIfRequired(this, () =>
 						{
 							this.ProcessDFSaveHostSettings((ErrorCode)e.Result);
 						});
 						break;
-					case RequestAction.DFSaveGroupSettings: this.InvokeIfRequired(() =>
+					case RequestAction.DFSaveGroupSettings: ControlsHelper.InvokeIfRequired(this, () =>
 						{
 							this.ProcessDFSaveGroupSettings((ErrorCode)e.Result);
 						});
 						break;
-					case RequestAction.DFSaveNetworkSettings: this.InvokeIfRequired(() =>
+					case RequestAction.DFSaveNetworkSettings: ControlsHelper.InvokeIfRequired(this, () =>
 						{
 							this.ProcessDFSaveNetworkSettings((ErrorCode)e.Result);
 						});
@@ -82,7 +84,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 		{
 			// Paired with HideLoader in TaskFinished, which runs whether the task succeeded,
 			// failed or was cancelled.
-			this.InvokeIfRequired(this.ShowLoader);
+			ControlsHelper.InvokeIfRequired(this, this.ShowLoader);
 		}
 		#endregion
 
@@ -131,6 +133,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 			try
 			{
 				DFSettings settings;
+				DFSettings invalidSettings = null;
 				// GetSettings is expected to report its own problems; a false result just ends the
 				// save with nothing sent.
 				if (!this.GetSettings(out settings))
@@ -148,9 +151,9 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 					{
 						this.backgroundWorker.StartTask(new ACServiceTask((IGeneralACService)(this.network).AdministratorModel,
 							RequestAction.DFSaveNetworkSettings,
-							delegate(IGeneralACService service)
+							delegate
 							{
-								return service.DFSaveNetworkSettings(settings);
+								return this.dfPlugin.SaveNetworkDFOptions(this.network, settings, ref invalidSettings);
 							}));
 					}
 				}
@@ -163,9 +166,9 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 					{
 						this.backgroundWorker.StartTask(new ACServiceTask((this.group).AcService,
 							RequestAction.DFSaveGroupSettings,
-							delegate(IGeneralACService service)
+							delegate
 							{
-								return service.DFSaveGroupSettings(settings);
+								return this.dfPlugin.SaveGroupDFOptions(this.group, settings, ref invalidSettings);
 							}));
 					}
 				}
@@ -173,9 +176,9 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 				{
 					this.backgroundWorker.StartTask(new ACServiceTask((this.host).AcService,
 						RequestAction.DFSaveHostSettings,
-						delegate(IGeneralACService service)
+						delegate
 						{
-							return service.DFSaveHostSettings(settings);
+							return this.dfPlugin.SaveHostDFOptions(this.host, settings, ref invalidSettings);
 						}));
 				}
 			}
@@ -197,6 +200,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 			if (error == ErrorCode.NoErrors)
 			{
 				this.LoadHost(this.host);
+				this.LoadCommon(this.host.DFSettings);
 			}
 			else
 			{
@@ -215,6 +219,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 			if (error == ErrorCode.NoErrors)
 			{
 				this.LoadGroup(this.group);
+				this.LoadCommon(this.group.DFSettings);
 			}
 			else
 			{
@@ -231,6 +236,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 			if (error == ErrorCode.NoErrors)
 			{
 				this.LoadNetwork(this.network);
+				this.LoadCommon(this.network.DFSettings);
 			}
 			else
 			{
@@ -386,8 +392,57 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 				this.gbSettings.Enabled = this.cbScheduleEnable.Checked;
 			}
 		}
+		/// <summary>
+		/// Shows the application options of the loaded settings: defrag movement, quick defrag,
+		/// excluded items and advanced options. Missing options leave the controls as they are.
+		/// </summary>
 		private void LoadCommon(DFSettings settings)
 		{
+			DFApplicationOptions options = settings != null ? settings.ApplicationOptions : null;
+			if (options == null)
+				return;
+			this.processPriority = options.ProcessPriority;
+			if (options.DefragOptions != null && options.DefragOptions.MovementOptions != null)
+			{
+				DFDefragMovementOptions movement = options.DefragOptions.MovementOptions;
+				this.cbMoveLargeFilesToEnd.Checked = movement.MoveLargeFileToEnd;
+				this.txtMoveMinimumFileSize.Text = movement.MinimumFileSize.ToString();
+				this.cbMoveOnlySelected.Checked = movement.MoveSpecifiedFileTypes;
+				this.cbNotMoveLargeFiles.Checked = !movement.MoveLargeFilesDuringFreespaceDefrag;
+				this.moveFileTypeItems.Clear();
+				this.moveFileTypeItems.AddRange((movement.FileTypes ?? new List<DFMovementFileType>()).Select(t => new MoveFileTypeItem(t)));
+				this.gvMoveFiles.RefreshData();
+			}
+			if (options.QuickDefragOptions != null)
+			{
+				DFQuickDefragOptions quick = options.QuickDefragOptions;
+				this.rbQuickCustomRules.Checked = quick.Mode == RulesMode.Custom;
+				this.rbQuickDefaultRules.Checked = quick.Mode != RulesMode.Custom;
+				this.cbQuickFragmentsSmaller.Checked = quick.WithFragmentsSmallerThanEnabled;
+				this.txtQuickFragmentsSmaller.Value = quick.WithFragmentsSmallerThan;
+				this.cbQuickMoreFragments.Checked = quick.WithFragmentsMoreThanEnabled;
+				this.txtQuickMoreFragments.Value = quick.WithFragmentsMoreThan;
+				this.cbQuickLarger.Checked = quick.LargerThanEnabled;
+				this.txtQuickLarger.Value = quick.LargerThan;
+				this.cbQuickSmaller.Checked = quick.SmallerThanEnabled;
+				this.txtQuickSmaller.Value = quick.SmallerThan;
+			}
+			if (options.ExcludeOptions != null && options.ExcludeOptions.Items != null)
+			{
+				this.lbExcluded.Items.Clear();
+				foreach (DFExcludeItem item in options.ExcludeOptions.Items)
+					this.lbExcluded.Items.Add(new ExcludeItem(item));
+			}
+			if (options.AdvancedOptions != null)
+			{
+				DFAdvancedOptions advanced = options.AdvancedOptions;
+				this.cbSaveSettingsToIni.Checked = advanced.SaveSettingsToIni;
+				this.cbShowFolderIndexEntries.Checked = advanced.ShowFolderEntriesInFileList;
+				this.cbCacheMultipleAnalysisData.Checked = advanced.CacheAnalysisDataOfMultipleDrives;
+				this.cbCustomFragmentationSettings.Checked = advanced.UseCustomFragmentationOptions;
+				this.cbExcludeRestorePointFiles.Checked = advanced.ExcludeRestorePointFiles;
+				this.cbExcludeHibernationFile.Checked = advanced.ExcludeHibernationFile;
+			}
 		}
 		private void LoadSchedule(DFDriveSchedule options)
 		{

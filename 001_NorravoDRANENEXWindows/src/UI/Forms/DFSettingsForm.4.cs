@@ -4,6 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
+using Norravo.DRANENEX.Shared.Entities;
+using Norravo.DRANENEX.Windows.Helpers;
 
 namespace Norravo.DRANENEX.Windows.UI.Forms
 {
@@ -1385,6 +1387,119 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
             ((global::System.ComponentModel.ISupportInitialize)(this.ddSchedulerDrives.Properties)).EndInit();
             ((global::System.ComponentModel.ISupportInitialize)(this.cbScheduleEnable.Properties)).EndInit();
             this.ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// Sets the texts of the tabs, options and buttons, and fills the week-day and month lists
+        /// of the monthly schedule once, in the order their indexes are read and written.
+        /// </summary>
+        private void SetStrings()
+        {
+            // Defrag
+            tabDefrag.Text = CultureManager.Strings[TRS.DF_SETTINGSFRM_Tab_Defrag];
+            gcDefragMoveSettings.Text = CultureManager.Strings[TRS.DF_SETTINGSFRM_Defrag_MovementSettings];
+            cbMoveLargeFilesToEnd.Properties.Caption = CultureManager.Strings[TRS.DF_SETTINGSFRM_Defrag_MoveLargeFilesToEndWholeDriveDefrag];
+            labelControl1.Text = CultureManager.Strings[TRS.DF_SETTINGSFRM_Defrag_MinimumFileSize];
+            labelControl2.Text = CultureManager.Strings[TRS.DF_SETTINGSFRM_Defrag_MB];
+            cbMoveOnlySelected.Properties.Caption = CultureManager.Strings[TRS.DF_SETTINGSFRM_Defrag_MoveOnlySelectedFileTypes];
+            colMoveFilesCategory.Caption = CultureManager.Strings[TRS.DF_SETTINGSFRM_Defrag_Col_Category];
+            colMoveFilesFileTypes.Caption = CultureManager.Strings[TRS.DF_SETTINGSFRM_Defrag_Col_FileTypes];
+            btnAddMoveFileType.Text = CultureManager.Strings[TRS.BTN_Add];
+            btnEditMoveFileType.Text = CultureManager.Strings[TRS.BTN_Edit];
+            btnDeleteMoveFileType.Text = CultureManager.Strings[TRS.BTN_Delete];
+            gcDefragMoveAdvanced.Text = CultureManager.Strings[TRS.DF_SETTINGSFRM_Defrag_Advanced];
+            cbNotMoveLargeFiles.Properties.Caption = CultureManager.Strings[TRS.DF_SETTINGSFRM_Defrag_NotMoveLargeFilesDuringdefragFreespace];
+
+            // Quick Defrag
+            tabQuickDefrag.Text = CultureManager.Strings[TRS.DF_SETTINGSFRM_tab_QuickDefrag];
+            rbQuickDefaultRules.Properties.Caption = CultureManager.Strings[TRS.DF_SETTINGSFRM_QuickDefrag_DefaultRules];
+            rbQuickCustomRules.Properties.Caption = CultureManager.Strings[TRS.DF_SETTINGSFRM_QuickDefrag_CustomRules];
+            gcQuickCustom.Text = CultureManager.Strings[TRS.DF_SETTINGSFRM_QuickDefrag_OnlyDefragFilesThat];
+            cbQuickSmaller.Properties.Caption = CultureManager.Strings[TRS.DF_SETTINGSFRM_QuickDefrag_SmallerThan];
+            cbQuickLarger.Properties.Caption = CultureManager.Strings[TRS.DF_SETTINGSFRM_QuickDefrag_LargerThan];
+            cbQuickMoreFragments.Properties.Caption = CultureManager.Strings[TRS.DF_SETTINGSFRM_QuickDefrag_MoreThan];
+            cbQuickFragmentsSmaller.Properties.Caption = CultureManager.Strings[TRS.DF_SETTINGSFRM_QuickDefrag_FragmentsSmallerThan];
+            labelControl3.Text = CultureManager.Strings[TRS.DF_SETTINGSFRM_Defrag_MB];
+            labelControl4.Text = CultureManager.Strings[TRS.DF_SETTINGSFRM_QuickDefrag_Fragments];
+            labelControl5.Text = CultureManager.Strings[TRS.DF_SETTINGSFRM_Defrag_MB];
+            labelControl6.Text = CultureManager.Strings[TRS.DF_SETTINGSFRM_Defrag_MB];
+
+            // Exclude
+            tabExclude.Text = CultureManager.Strings[TRS.DF_SETTINGSFRM_Tab_Exclude];
+            labelControl7.Text = CultureManager.Strings[TRS.DF_SETTINGSFRM_Exclude_FilesAndFoldersExcluded];
+            btnAddExclude.Text = CultureManager.Strings[TRS.BTN_Add];
+            btnEditExclude.Text = CultureManager.Strings[TRS.BTN_Edit];
+            btnDeleteExclude.Text = CultureManager.Strings[TRS.BTN_Delete];
+
+            // Advanced
+            tabAdvanced.Text = CultureManager.Strings[TRS.DF_SETTINGSFRM_Tab_Advanced];
+            groupControl4.Text = CultureManager.Strings[TRS.DF_SETTINGSFRM_Tab_Advanced];
+            cbSaveSettingsToIni.Properties.Caption = CultureManager.Strings[TRS.DF_SETTINGSFRM_Advanced_SaveSettingsToINI];
+            cbShowFolderIndexEntries.Properties.Caption = CultureManager.Strings[TRS.DF_SETTINGSFRM_Advanced_ShowFolderIndexEntriesInFileList];
+            cbCacheMultipleAnalysisData.Properties.Caption = CultureManager.Strings[TRS.DF_SETTINGSFRM_Advanced_CacheAnalysisDataOfMultipleDrives];
+            cbCustomFragmentationSettings.Properties.Caption = CultureManager.Strings[TRS.DF_SETTINGSFRM_Advanced_UseCustomFragmentationSettings];
+            cbExcludeRestorePointFiles.Properties.Caption = CultureManager.Strings[TRS.DF_SETTINGSFRM_Advanced_ExcludeRestorePointFiles];
+            cbExcludeHibernationFile.Properties.Caption = CultureManager.Strings[TRS.DF_SETTINGSFRM_Advanced_ExcludeHibernationFile];
+
+            // Schedule (SetDriveListVisibility sets cbScheduleEnable's text again for its mode)
+            tabSchedule.Text = CultureManager.Strings[TRS.SCHEDULE_Schedule];
+            lblScheduleDrive.Text = CultureManager.Strings[TRS.DF_SETTINGSFRM_Schedule_Drive];
+            cbScheduleEnable.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_EnableScheduledDefrag];
+            gbSettings.Text = CultureManager.Strings[TRS.SCHEDULE_Settings];
+            rbOnce.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Once];
+            rbDaily.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Daily];
+            rbWeekly.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Weekly];
+            rbMonthly.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Monthly];
+            rbAtStartup.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_AtStartup];
+            lblStartingFrom.Text = CultureManager.Strings[TRS.SCHEDULE_StartingFrom];
+            lblDailyPrompt.Text = CultureManager.Strings[TRS.SCHEDULE_RunEvery];
+            lblDailyDays.Text = CultureManager.Strings[TRS.SCHEDULE_days];
+            lblWeeklyPrompt.Text = CultureManager.Strings[TRS.SCHEDULE_Every];
+            lblWeeklyWeeks.Text = CultureManager.Strings[TRS.SCHEDULE_WeeksOn];
+            cbWeeklyMonday.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Monday];
+            cbWeeklyTuesday.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Tuesday];
+            cbWeeklyWednesday.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Wednesday];
+            cbWeeklyThursday.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Thursday];
+            cbWeeklyFriday.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Friday];
+            cbWeeklySaturday.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Saturday];
+            cbWeeklySunday.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_Sunday];
+            lblMonthlyPrompt.Text = CultureManager.Strings[TRS.SCHEDULE_RunTaskMonthlySpecific];
+            rbMonthlyDays.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_chkbxDays];
+            rbMonthlyWeekDays.Properties.Caption = CultureManager.Strings[TRS.SCHEDULE_DaysOfWeek];
+            lblMonthlyThe.Text = CultureManager.Strings[TRS.SCHEDULE_The];
+            lblMonthlyOf.Text = CultureManager.Strings[TRS.SCHEDULE_Of];
+
+            // Index 0 is Sunday and index 0 is January: LoadSchedule and the schedule save read
+            // the items by these indexes.
+            if (cddMonthlyWeekDays.Properties.Items.Count == 0)
+            {
+                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Sunday, CultureManager.Strings[TRS.SCHEDULE_Sunday], CheckState.Unchecked, true);
+                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Monday, CultureManager.Strings[TRS.SCHEDULE_Monday], CheckState.Unchecked, true);
+                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Tuesday, CultureManager.Strings[TRS.SCHEDULE_Tuesday], CheckState.Unchecked, true);
+                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Wednesday, CultureManager.Strings[TRS.SCHEDULE_Wednesday], CheckState.Unchecked, true);
+                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Thursday, CultureManager.Strings[TRS.SCHEDULE_Thursday], CheckState.Unchecked, true);
+                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Friday, CultureManager.Strings[TRS.SCHEDULE_Friday], CheckState.Unchecked, true);
+                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Saturday, CultureManager.Strings[TRS.SCHEDULE_Saturday], CheckState.Unchecked, true);
+            }
+
+            if (cddMonthlyMonths.Properties.Items.Count == 0)
+            {
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.January, CultureManager.Strings[TRS.SCHEDULE_January], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.February, CultureManager.Strings[TRS.SCHEDULE_February], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.March, CultureManager.Strings[TRS.SCHEDULE_March], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.April, CultureManager.Strings[TRS.SCHEDULE_April], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.May, CultureManager.Strings[TRS.SCHEDULE_May], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.June, CultureManager.Strings[TRS.SCHEDULE_June], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.July, CultureManager.Strings[TRS.SCHEDULE_July], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.August, CultureManager.Strings[TRS.SCHEDULE_August], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.September, CultureManager.Strings[TRS.SCHEDULE_September], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.October, CultureManager.Strings[TRS.SCHEDULE_October], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.November, CultureManager.Strings[TRS.SCHEDULE_November], CheckState.Unchecked, true);
+                cddMonthlyMonths.Properties.Items.Add(YearMonth.December, CultureManager.Strings[TRS.SCHEDULE_December], CheckState.Unchecked, true);
+            }
+
+            btnOk.Text = CultureManager.Strings[TRS.BTN_OK];
+            btnCancel.Text = CultureManager.Strings[TRS.BTN_Cancel];
         }
     }
 }

@@ -30,6 +30,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
         private LicenseInfo license;
 
         private List<MoveFileTypeItem> moveFileTypeItems;
+        private DFProcessPriority processPriority;
         private Dictionary<string, DFDriveSchedule> schedules;
 
         #endregion
@@ -169,6 +170,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
             gvMoveFiles.OptionsSelection.MultiSelect = false;
 
             moveFileTypeItems = new List<MoveFileTypeItem>();
+            gcMoveFiles.DataSource = moveFileTypeItems;
             schedules = new Dictionary<string, DFDriveSchedule>();
 
             #region Schedules
