@@ -366,20 +366,34 @@ namespace ManagementService.StandIn
                 return null;
             }
             List<object> values = new List<object>();
+            List<bool> empty = new List<bool>();
             foreach (string y in yLabels)
             {
                 foreach (string x in xLabels)
                 {
-                    values.Add(ReportAggregate(measure, operation, rows.Where(r => r.Keys[0] == x && r.Keys[1] == y).ToList(), rows.Count));
+                    List<ReportRow> cell = rows.Where(r => r.Keys[0] == x && r.Keys[1] == y).ToList();
+                    values.Add(ReportAggregate(measure, operation, cell, rows.Count));
+                    // A cell without rows has no value of the measure (its count or share is a real 0).
+                    empty.Add(cell.Count == 0 && operation != ProtoRPGeneralGrouperTypeOperation.count
+                        && operation != ProtoRPGeneralGrouperTypeOperation.percent);
                 }
             }
             ProtoRPDataSetTypeType valueType = operation == ProtoRPGeneralGrouperTypeOperation.count ? ProtoRPDataSetTypeType.integer
                 : operation == ProtoRPGeneralGrouperTypeOperation.percent ? ProtoRPDataSetTypeType.@float : measure.Type;
+            ProtoRPDataSetType valueSet = ReportDataSet(valueType, values);
+            for (int i = 0; i < empty.Count; i++)
+            {
+                if (valueSet.b != null) valueSet.b[i].isEmpty = empty[i];
+                if (valueSet.d != null) valueSet.d[i].isEmpty = empty[i];
+                if (valueSet.f != null) valueSet.f[i].isEmpty = empty[i];
+                if (valueSet.i != null) valueSet.i[i].isEmpty = empty[i];
+                if (valueSet.s != null) valueSet.s[i].isEmpty = empty[i];
+            }
             return new ProtoRPResultsType
             {
                 xLabels = ReportDataSet(ProtoRPDataSetTypeType.@string, xLabels),
                 yLabels = ReportDataSet(ProtoRPDataSetTypeType.@string, yLabels),
-                values = ReportDataSet(valueType, values)
+                values = valueSet
             };
         }
 

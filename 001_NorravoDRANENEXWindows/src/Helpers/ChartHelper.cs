@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Norravo.DRANENEX.Shared.Entities;
-using Norravo.DRANENEX.Shared.Entities.Reporting;
+using static Norravo.DRANENEX.Shared.Entities.Reporting;
 using Norravo.DRANENEX.Windows.UI.Controls;
 using Norravo.DRANENEX.Shared.Interfaces;
 using System.Windows.Forms;

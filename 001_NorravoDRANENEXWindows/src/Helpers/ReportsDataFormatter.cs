@@ -6,7 +6,7 @@ using Norravo.DRANENEX.Shared.Entities;
 using DevExpress.XtraCharts;
 using System.Globalization;
 using Norravo.DRANENEX.Shared;
-using Norravo.DRANENEX.Shared.Entities.Reporting;
+using static Norravo.DRANENEX.Shared.Entities.Reporting;
 using Norravo.DRANENEX.Shared.ExtensionMethods;
 using DevExpress.Utils;
 using DevExpress.Data;
@@ -1203,15 +1203,14 @@ namespace Norravo.DRANENEX.Windows.Helpers
 					columnExtraData.FieldName = "hostState";
 					columnExtraData.Caption = ExtraDataProcessor.GetExtraDataCaption(EntityTypeId.etalidHostState);
 
-					// The cross table has only the icon column for host state. Its cells hold
-					// Helper.GetHostState output, so the editor shows an icon only where that text
-					// equals an item value.
+					// The cross table has only the icon column for host state. Its cells hold the
+					// HostState name text, which the icon editor matches.
 					FormatHostStateColumn(ref columnExtraData);
 					dataSet.Columns.Add(columnExtraData);
 
 					for (int i = 0; i < xLabels.Length; i++)
 					{
-						string hostState = Helper.GetHostState(ExtraDataProcessor.GetHostState(data.xLabelsExtraData, i));
+						string hostState = ExtraDataProcessor.GetHostState(data.xLabelsExtraData, i).ToString();
 						dataSet.Items[i].Values.Add(new GridDataSetValue(hostState));
 					}
 				}
@@ -1437,7 +1436,7 @@ namespace Norravo.DRANENEX.Windows.Helpers
 				case ProtoRPTimeLevelType.rpWeek:
 					// The week number is written into the format string first, with monday as the
 					// first day. The result is then used as the date pattern.
-					return dt.ToString(string.Format(CultureManager.Strings[TRS.ReportTimeValueFormat_Quarter3], CultureManager.Culture.Calendar.GetWeekOfYear(dt, CalendarWeekRule.FirstDay, DayOfWeek.Monday)));
+					return dt.ToString(string.Format(CultureManager.Strings[TRS.ReportTimeValueFormat_Week], CultureManager.Culture.Calendar.GetWeekOfYear(dt, CalendarWeekRule.FirstDay, DayOfWeek.Monday)));
 				case ProtoRPTimeLevelType.rpDay:
 					return dt.ToString(CultureManager.Strings[TRS.ReportTimeValueFormat_Day]);
 				case ProtoRPTimeLevelType.rpHour:
@@ -1633,13 +1632,13 @@ namespace Norravo.DRANENEX.Windows.Helpers
 			DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox imgSelect = new DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox();
 			imgSelect.AutoHeight = false;			// make it a bit smaller
 			imgSelect.Buttons.AddRange(  new DevExpress.XtraEditors.Controls.EditorButton[] {new DevExpress.XtraEditors.Controls.EditorButton( DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-			imgSelect.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", "Unknown", 0),
-			                                                                                  new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", "Offline", 1),
-				                                                                              new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", "OnlineNotInstalled", 2),
-				                                                                              new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", "OnlineForThisDranenex", 3),
-				                                                                              new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", "OnlineForAnotherDranenex", 4),
-				                                                                              new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", "LimitExceeded", 5),
-				                                                                              new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", "NonWindows", 6)});
+			imgSelect.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", HostState.Unknown.ToString(), 0),
+			                                                                                  new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", HostState.Offline.ToString(), 1),
+				                                                                              new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", HostState.OnlineNotInstalled.ToString(), 2),
+				                                                                              new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", HostState.OnlineForThisDranenex.ToString(), 3),
+				                                                                              new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", HostState.OnlineForAnotherDranenex.ToString(), 4),
+				                                                                              new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", HostState.LimitExceeded.ToString(), 5),
+				                                                                              new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", HostState.NonWindows.ToString(), 6)});
 			imgSelect.Name = "hostStateImageComboBox";
 			imgSelect.SmallImages = imgs;
 			colHostState.ColumnEdit = imgSelect;

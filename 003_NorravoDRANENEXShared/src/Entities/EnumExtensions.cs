@@ -379,6 +379,8 @@ namespace Norravo.DRANENEX.Shared.Entities
 		{
 			switch (state)
 			{
+			case DriveTrait.Regular:
+				return ProtoDriveTraitsType.regular;
 			case DriveTrait.SystemDrives:
 				return ProtoDriveTraitsType.system;
 			case DriveTrait.OtherDrives:

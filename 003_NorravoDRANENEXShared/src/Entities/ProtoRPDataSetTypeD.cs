@@ -13,7 +13,25 @@ namespace Norravo.DRANENEX.Shared.Entities
         
         private System.DateTime ValueField;
         
+        private bool isEmptyField;
+        
         public ProtoRPDataSetTypeD() {
+            this.isEmptyField = false;
+        }
+        
+        /// <summary>
+        /// True when the entry has no value (e.g. a host never seen, no score); the element's text
+        /// is then only a filler.
+        /// </summary>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(false)]
+        public bool isEmpty {
+            get {
+                return this.isEmptyField;
+            }
+            set {
+                this.isEmptyField = value;
+            }
         }
         
         /// <remarks/>

@@ -175,10 +175,11 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        // Resizes the label to its text as AutoSizeMode says (not while docked).
+        // Resizes the label to its text as AutoSizeMode says (not while docked, nor in a layout control, whose
+        // items size their controls).
         void FitToText()
         {
-            if (sizing || Dock != DockStyle.None || autoSizeMode == LabelAutoSizeMode.None) return;
+            if (sizing || Dock != DockStyle.None || autoSizeMode == LabelAutoSizeMode.None || Parent is DevExpress.XtraLayout.LayoutControl) return;
             sizing = true;
             try
             {

@@ -27,7 +27,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             this.navBarGroup1 = new DevExpress.XtraNavBar.NavBarGroup();
             this.navBarGroupControlContainer1 = new DevExpress.XtraNavBar.NavBarGroupControlContainer();
             this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
-            this.pfBarAndDockingController1 = new global::PFBarAndDockingController(this.components);
+            this.pfBarAndDockingController1 = new PFBarAndDockingController(this.components);
             this.barDockControlTop = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
@@ -46,21 +46,21 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             this.miPropertiesActiveMeasure = new DevExpress.XtraBars.BarButtonItem();
             this.miView = new DevExpress.XtraBars.BarButtonItem();
             this.menuPredefinedReportsList = new DevExpress.XtraBars.PopupMenu(this.components);
-            this.tcMain = new global::PFXtraTabControl();
-            this.tabReports = new global::PFXtraTabPage();
+            this.tcMain = new PFXtraTabControl();
+            this.tabReports = new PFXtraTabPage();
             this.splitContainerMain = new SplitContainerControl();
             this.splitContainerLeft = new SplitContainerControl();
-            this.gcPredefinedReports = new global::CustomGridControl();
-            this.gvPredefinedReports = new global::CustomGridView();
+            this.gcPredefinedReports = new CustomGridControl();
+            this.gvPredefinedReports = new CustomGridView();
             this.colIcon = new DevExpress.XtraGrid.Columns.GridColumn();
             this.repIconEdit = new DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox();
             this.icChartTypes = new DevExpress.Utils.ImageCollection(this.components);
             this.colName = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colDescription = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colGroup = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.customGridView1 = new global::CustomGridView();
-            this.tcPredefinedReportDetails = new global::PFXtraTabControl();
-            this.tabGeneral = new global::PFXtraTabPage();
+            this.customGridView1 = new CustomGridView();
+            this.tcPredefinedReportDetails = new PFXtraTabControl();
+            this.tabGeneral = new PFXtraTabPage();
             this.layoutControl1 = new DevExpress.XtraLayout.LayoutControl();
             this.lblName = new DevExpress.XtraEditors.LabelControl();
             this.lblFiltersNames = new DevExpress.XtraEditors.LabelControl();
@@ -84,23 +84,23 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             this.layoutControlItem9 = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem10 = new DevExpress.XtraLayout.LayoutControlItem();
             this.emptySpaceItem1 = new DevExpress.XtraLayout.EmptySpaceItem();
-            this.nbcControl = new global::PFNavBarControl();
+            this.nbcControl = new PFNavBarControl();
             this.nbgActions = new DevExpress.XtraNavBar.NavBarGroup();
             this.nbiNewReport = new DevExpress.XtraNavBar.NavBarItem();
             this.nbiRefresh = new DevExpress.XtraNavBar.NavBarItem();
-            this.tabMonitors = new global::PFXtraTabPage();
+            this.tabMonitors = new PFXtraTabPage();
             this.splitMain = new SplitContainerControl();
             this.splitContainerControl1 = new SplitContainerControl();
-            this.gcActiveMeasures = new global::CustomGridControl();
-            this.gvActiveMeasures = new global::CustomGridView();
+            this.gcActiveMeasures = new CustomGridControl();
+            this.gvActiveMeasures = new CustomGridView();
             this.colActiveMeasureName = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colStartDate = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colEndDate = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colSamplesInterval = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colActive = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.customGridView2 = new global::CustomGridView();
-            this.tcActiveMeasureDetails = new global::PFXtraTabControl();
-            this.tabGeneralMeasurement = new global::PFXtraTabPage();
+            this.customGridView2 = new CustomGridView();
+            this.tcActiveMeasureDetails = new PFXtraTabControl();
+            this.tabGeneralMeasurement = new PFXtraTabPage();
             this.pbLoaderDevicesCount = new global::Norravo.DRANENEX.Shared.UI.Controls.SwirlControl();
             this.lblEndTime = new DevExpress.XtraEditors.LabelControl();
             this.lblStrEndTime = new DevExpress.XtraEditors.LabelControl();
@@ -114,8 +114,8 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             this.lblStrSamplePeriod = new DevExpress.XtraEditors.LabelControl();
             this.lblMeasuredDevices = new DevExpress.XtraEditors.LabelControl();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
-            this.tabDevices = new global::PFXtraTabPage();
-            this.pfNavBarControl1 = new global::PFNavBarControl();
+            this.tabDevices = new PFXtraTabPage();
+            this.pfNavBarControl1 = new PFNavBarControl();
             this.nbgActionsMeasurement = new DevExpress.XtraNavBar.NavBarGroup();
             this.nbiNewMeasurement = new DevExpress.XtraNavBar.NavBarItem();
             this.nbiRefreshMeasurement = new DevExpress.XtraNavBar.NavBarItem();
@@ -123,7 +123,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             this.nbiDeleteMeasurement = new DevExpress.XtraNavBar.NavBarItem();
             this.panelControl2 = new DevExpress.XtraEditors.PanelControl();
             this.panelControl3 = new DevExpress.XtraEditors.PanelControl();
-            this.btnAbort = new global::PFSimpleButton();
+            this.btnAbort = new PFSimpleButton();
             this.pbLoader = new global::Norravo.DRANENEX.Shared.UI.Controls.SwirlControl();
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
             this.lblReports = new DevExpress.XtraEditors.LabelControl();
@@ -536,7 +536,6 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             // 
             // icChartTypes
             // 
-            this.icChartTypes.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(resources.GetObject("icChartTypes.ImageStream")));
             this.icChartTypes.InsertImage(global::Norravo.DRANENEX.Windows.Properties.Resources.chart_bar, "chart_bar", typeof(global::Norravo.DRANENEX.Windows.Properties.Resources), 0);
             this.icChartTypes.Images.SetKeyName(0, "chart_bar");
             this.icChartTypes.InsertImage(global::Norravo.DRANENEX.Windows.Properties.Resources.chart_table, "chart_table", typeof(global::Norravo.DRANENEX.Windows.Properties.Resources), 1);
@@ -1193,7 +1192,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             // colSamplesInterval
             // 
             this.colSamplesInterval.Caption = "Sampling interval";
-            this.colSamplesInterval.FieldName = "SamplingInterval";
+            this.colSamplesInterval.FieldName = "Interval";
             this.colSamplesInterval.Name = "colSamplesInterval";
             this.colSamplesInterval.Visible = true;
             this.colSamplesInterval.VisibleIndex = 3;

@@ -1,0 +1,24 @@
+using Norravo.DRANENEX.Shared.Entities;
+using Norravo.DRANENEX.Shared.Interfaces;
+using Norravo.DRANENEX.Windows.Attributes;
+using Norravo.DRANENEX.Windows.Helpers;
+
+namespace Norravo.DRANENEX.Windows.UI.Controls
+{
+    /// <summary>
+    /// Edits a grouper by host (HostChartGrouper_2_0_0): its general options only.
+    /// </summary>
+    [GrouperName("Host")]
+    public class HostChartGrouperControl : ChartGrouperControl
+    {
+        public override string GrouperName
+        {
+            get { return CultureManager.Strings[TRS.ReportGrouperName_Host]; }
+        }
+
+        protected override IChartGrouper CreateGrouper(ProtoRPGrouperType protoGrouper)
+        {
+            return new HostChartGrouper_2_0_0(protoGrouper);
+        }
+    }
+}
