@@ -149,32 +149,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
             labelControl6.Text = CultureManager.Strings[TRS.SCHEDULE_The];
             labelControl7.Text = CultureManager.Strings[TRS.SCHEDULE_Of];
 
-            if (cddMonthlyWeekDays.Properties.Items.Count == 0)
-            {
-                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Sunday, CultureManager.Strings[TRS.SCHEDULE_Sunday], CheckState.Unchecked, true);
-                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Monday, CultureManager.Strings[TRS.SCHEDULE_Monday], CheckState.Unchecked, true);
-                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Tuesday, CultureManager.Strings[TRS.SCHEDULE_Tuesday], CheckState.Unchecked, true);
-                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Wednesday, CultureManager.Strings[TRS.SCHEDULE_Wednesday], CheckState.Unchecked, true);
-                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Thursday, CultureManager.Strings[TRS.SCHEDULE_Thursday], CheckState.Unchecked, true);
-                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Friday, CultureManager.Strings[TRS.SCHEDULE_Friday], CheckState.Unchecked, true);
-                cddMonthlyWeekDays.Properties.Items.Add(WeekDay.Saturday, CultureManager.Strings[TRS.SCHEDULE_Saturday], CheckState.Unchecked, true);
-            }
-
-            if (cddMonthlyMonths.Properties.Items.Count == 0)
-            {
-                cddMonthlyMonths.Properties.Items.Add(YearMonth.January, CultureManager.Strings[TRS.SCHEDULE_January], CheckState.Unchecked, true);
-                cddMonthlyMonths.Properties.Items.Add(YearMonth.February, CultureManager.Strings[TRS.SCHEDULE_February], CheckState.Unchecked, true);
-                cddMonthlyMonths.Properties.Items.Add(YearMonth.March, CultureManager.Strings[TRS.SCHEDULE_March], CheckState.Unchecked, true);
-                cddMonthlyMonths.Properties.Items.Add(YearMonth.April, CultureManager.Strings[TRS.SCHEDULE_April], CheckState.Unchecked, true);
-                cddMonthlyMonths.Properties.Items.Add(YearMonth.May, CultureManager.Strings[TRS.SCHEDULE_May], CheckState.Unchecked, true);
-                cddMonthlyMonths.Properties.Items.Add(YearMonth.June, CultureManager.Strings[TRS.SCHEDULE_June], CheckState.Unchecked, true);
-                cddMonthlyMonths.Properties.Items.Add(YearMonth.July, CultureManager.Strings[TRS.SCHEDULE_July], CheckState.Unchecked, true);
-                cddMonthlyMonths.Properties.Items.Add(YearMonth.August, CultureManager.Strings[TRS.SCHEDULE_August], CheckState.Unchecked, true);
-                cddMonthlyMonths.Properties.Items.Add(YearMonth.September, CultureManager.Strings[TRS.SCHEDULE_September], CheckState.Unchecked, true);
-                cddMonthlyMonths.Properties.Items.Add(YearMonth.October, CultureManager.Strings[TRS.SCHEDULE_October], CheckState.Unchecked, true);
-                cddMonthlyMonths.Properties.Items.Add(YearMonth.November, CultureManager.Strings[TRS.SCHEDULE_November], CheckState.Unchecked, true);
-                cddMonthlyMonths.Properties.Items.Add(YearMonth.December, CultureManager.Strings[TRS.SCHEDULE_December], CheckState.Unchecked, true);
-            }
+            ControlsHelper.FillMonthlyScheduleLists(cddMonthlyWeekDays, cddMonthlyMonths);
 
             btnOk.Text = CultureManager.Strings[TRS.BTN_OK];
             btnCancel.Text = CultureManager.Strings[TRS.BTN_Cancel];
