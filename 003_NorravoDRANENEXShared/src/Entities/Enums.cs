@@ -219,6 +219,7 @@ namespace Norravo.DRANENEX.Shared.Entities
 		RefreshHostInfo = RetrieveHostInfo,
 		RetrieveInfo = RetrieveHostInfo,
 		RefreshHostGeneralPropertiesInfo = CheckRunningOperationOnHost,
+		ConnectAgent = CheckRunningOperationOnHost,
 		RefreshHostCCRulesInfo = CCRetrieveHostRules,
 		RefreshHostDFDrivesInfo = DFGetHostDriveList,
 		CCAnalyse = CZalreTraAnalyzeHost,

@@ -81,6 +81,7 @@ namespace DevExpress.XtraEditors
         void ApplyProperties()
         {
             MaxLength = properties.MaxLength > 0 ? properties.MaxLength : 32767;
+            PasswordChar = properties.PasswordChar;
             TextAlign = EditorAppearance.ToHorizontal(properties.Appearance.TextOptions.HAlignment, HorizontalAlignment.Left);
             EditorAppearance.Apply(this, properties.Appearance);
         }

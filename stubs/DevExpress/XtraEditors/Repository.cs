@@ -78,6 +78,7 @@ namespace DevExpress.XtraEditors.Repository
         readonly FormatInfo editFormat = new FormatInfo();
         readonly UserLookAndFeel lookAndFeel = new UserLookAndFeel(null);
         int maxLength;
+        char passwordChar;
 
         public RepositoryItemTextEdit()
         {
@@ -95,6 +96,13 @@ namespace DevExpress.XtraEditors.Repository
         {
             get { return maxLength; }
             set { maxLength = Math.Max(0, value); OnPropertiesChanged(); }
+        }
+
+        // The character shown instead of each typed one ('\0': the text itself).
+        public char PasswordChar
+        {
+            get { return passwordChar; }
+            set { passwordChar = value; OnPropertiesChanged(); }
         }
 
         // The .NET format pattern the editor shows its value with: the mask when it doubles as the display format,

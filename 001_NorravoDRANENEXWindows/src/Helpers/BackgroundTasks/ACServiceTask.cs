@@ -20,5 +20,10 @@ namespace Norravo.DRANENEX.Windows.Helpers.BackgroundTasks
 		}
 
 		public IGeneralACService AcService { get; private set; }
+
+		public override object Owner
+		{
+			get { return AcService; }
+		}
 	}
 }

@@ -13,15 +13,8 @@ using Norravo.DRANENEX.Windows.Helpers;
 using Norravo.DRANENEX.Windows.Helpers.BackgroundTasks;
 using KVPACServiceNetwork = System.Collections.Generic.KeyValuePair<Norravo.DRANENEX.Shared.Interfaces.IGeneralACService, Norravo.DRANENEX.Shared.Interfaces.IGeneralNetwork>;
 using KVPReportingReportsTree = System.Collections.Generic.KeyValuePair<Norravo.DRANENEX.Shared.Entities.Reporting, Norravo.DRANENEX.Shared.Entities.ReportsTree>;
-using Norravo.DRANENEX.Shared.Logging;
-using Norravo.DRANENEX.Windows.Controls.VerticalGrids;
-using Norravo.DRANENEX.Windows.Common.Listeners;
 using Norravo.DRANENEX.Windows.Properties;
-using Norravo.DRANENEX.Windows.UI.Forms.Network;
-using Norravo.DRANENEX.Windows.UI.Forms.Groups;
-using Norravo.DRANENEX.Windows.UI.Forms.Reporting;
 using Norravo.DRANENEX.Windows.UI.Forms;
-using Norravo.DRANENEX.Shared.Extensions;
 using DevExpress.XtraTreeList.Columns;
 
 namespace Norravo.DRANENEX.Windows.UI.Controls {

@@ -13,14 +13,9 @@ using DevExpress.XtraTreeList.Nodes;
 
 using Norravo.DRANENEX.Shared.Entities;
 using Norravo.DRANENEX.Shared.Interfaces;
-using Norravo.DRANENEX.Windows.Common;
-using Norravo.DRANENEX.Windows.Connectors;
 using Norravo.DRANENEX.Windows.Helpers;
 using Norravo.DRANENEX.Windows.UI.Forms;
-using Norravo.DRANENEX.Windows.UI.Forms.EmailReports;
-using Norravo.DRANENEX.Windows.UI.Managers;
 
-using Gibraltar.Agent;
 
 namespace Norravo.DRANENEX.Windows.UI.Controls
 {
@@ -47,13 +42,13 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
 
 		private void miNetworkInstallClient_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (ControlsHelper.MessageBox(CultureManager.Strings[TRS.NETVIEWCTRL_Menu_InstallAgent_Confirm], Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			if (ControlsHelper.MessageBox(string.Format(CultureManager.Strings[TRS.NETVIEWCTRL_Menu_InstallAgent_Confirm], GetSelectedNetwork().AllHostsCount), Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				InstallAgentOnNetwork();
 		}
 
 		private void miNetworkUpgradeClient_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (ControlsHelper.MessageBox(CultureManager.Strings[TRS.NETVIEWCTRL_Menu_UpgradeAgent_Confirm], Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			if (ControlsHelper.MessageBox(string.Format(CultureManager.Strings[TRS.NETVIEWCTRL_Menu_UpgradeAgent_Confirm], GetSelectedNetwork().AllHostsCount), Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				UpgradeAgentOnNetwork();
 		}
 
@@ -64,7 +59,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
 			if (selectedNetwork == null)
 				return;
 
-			if (ControlsHelper.MessageBox(CultureManager.Strings[TRS.NETVIEWCTRL_Menu_UninstallAgent_Confirm], Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			if (ControlsHelper.MessageBox(string.Format(CultureManager.Strings[TRS.NETVIEWCTRL_Menu_UninstallAgent_Confirm], GetSelectedNetwork().AllHostsCount), Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				InstallClientForm frmInstallClient = new InstallClientForm();
 				// Initialize comes before WorkMode so the form has the network before being
@@ -84,13 +79,13 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
 
 		private void miNetworkPerformAudit_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (ControlsHelper.MessageBox(CultureManager.Strings[TRS.NETVIEWCTRL_Menu_AuditNetwork_Confirm], Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			if (ControlsHelper.MessageBox(string.Format(CultureManager.Strings[TRS.NETVIEWCTRL_Menu_AuditNetwork_Confirm], GetSelectedNetwork().AllHostsCount), Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				PerformNetworkAudit();
 		}
 
 		private void miNetworkDFDefragSystemDrives_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (ControlsHelper.MessageBox(CultureManager.Strings[TRS.NETVIEWCTRL_Menu_DFDefrag_Confirm], Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			if (ControlsHelper.MessageBox(string.Format(CultureManager.Strings[TRS.NETVIEWCTRL_Menu_DFDefrag_Confirm], GetSelectedNetwork().AllHostsCount), Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				DFDefragNetworkSystemDrives();
 				// Network-level actions report only the current AC service; the host and group
@@ -101,7 +96,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
 
 		private void miNetworkDFAnalyzeSystemDrives_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (ControlsHelper.MessageBox(CultureManager.Strings[TRS.NETVIEWCTRL_Menu_DFAnalyze_Confirm], Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			if (ControlsHelper.MessageBox(string.Format(CultureManager.Strings[TRS.NETVIEWCTRL_Menu_DFAnalyze_Confirm], GetSelectedNetwork().AllHostsCount), Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				DFAnalyzeNetworkSystemDrives();
 				FireActionTakenEvent(null, null, CurrentAcService, RequestAction.DFAnalyseSystemDrives);
@@ -110,7 +105,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
 
 		private void miNetworkCCAnalyze_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (ControlsHelper.MessageBox(CultureManager.Strings[TRS.NETVIEWCTRL_Menu_CCAnalyze_Confirm], Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			if (ControlsHelper.MessageBox(string.Format(CultureManager.Strings[TRS.NETVIEWCTRL_Menu_CCAnalyze_Confirm], GetSelectedNetwork().AllHostsCount), Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				CCAnalyzeNetwork();
 				FireActionTakenEvent(null, null, CurrentAcService, RequestAction.CCAnalyse);
@@ -119,7 +114,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
 
 		private void miNetworkCCClean_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (ControlsHelper.MessageBox(CultureManager.Strings[TRS.NETVIEWCTRL_Menu_CCClean_Confirm], Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			if (ControlsHelper.MessageBox(string.Format(CultureManager.Strings[TRS.NETVIEWCTRL_Menu_CCClean_Confirm], GetSelectedNetwork().AllHostsCount), Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				// The trial check event is raised before the clean itself for every clean and
 				// registry clean action.
@@ -131,7 +126,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
 		
 		private void miNetworkCCRegistryClean_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (ControlsHelper.MessageBox(CultureManager.Strings[TRS.NETVIEWCTRL_Menu_CCRegistryClean_Confirm], Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			if (ControlsHelper.MessageBox(string.Format(CultureManager.Strings[TRS.NETVIEWCTRL_Menu_CCRegistryClean_Confirm], GetSelectedNetwork().AllHostsCount), Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				FireTrialCheckCleanClickedEvent();
 				CCRegistryCleanNetwork();

@@ -15,9 +15,6 @@ using Norravo.DRANENEX.Shared.Interfaces;
 using Norravo.DRANENEX.Shared.Utils.BackgroundTasks;
 using Norravo.DRANENEX.Windows.Helpers;
 using Norravo.DRANENEX.Windows.Helpers.BackgroundTasks;
-using Norravo.DRANENEX.Windows.UI.Wizards.GroupHost;
-using Norravo.DRANENEX.Windows.UI.Wizards.NewGroup;
-using Norravo.DRANENEX.Windows.UI.Wizards.ReportCreationWizard;
 using Norravo.DRANENEX.Shared.Utils;
 using KeyValuePair = System.Collections.Generic.KeyValuePair<Norravo.DRANENEX.Shared.Interfaces.IGeneralACService, Norravo.DRANENEX.Shared.Interfaces.IGeneralNetwork>;
 

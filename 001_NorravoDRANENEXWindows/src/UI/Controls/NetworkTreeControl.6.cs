@@ -13,12 +13,9 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
     using DevExpress.XtraTreeList.Menu;
     using DevExpress.XtraTreeList.Nodes;
     using Norravo.DRANENEX.Shared;
-    using Norravo.DRANENEX.Shared.Data;
     using Norravo.DRANENEX.Shared.Interfaces;
     using Norravo.DRANENEX.Shared.Entities;
     using Norravo.DRANENEX.Windows.Helpers;
-    using Norravo.DRANENEX.Shared.UIActions;
-    using Gibraltar.Agent;
     using DevExpress.XtraCharts;
 
     // ReSharper disable RedundantBaseQualifier

@@ -7,7 +7,6 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraEditors;
 using Norravo.DRANENEX.Shared;
-using Norravo.DRANENEX.Shared.Collections;
 using Norravo.DRANENEX.Shared.Entities;
 using Norravo.DRANENEX.Shared.Interfaces;
 using Norravo.DRANENEX.Shared.Utils.BackgroundTasks;
@@ -476,7 +475,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
         ControlsHelper.MessageBox(CultureManager.Strings[TRS.NETTREECTRL_CannotDeleteOpenedConnectionText], Program.Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, null);
       else
       {
-        if (ControlsHelper.MessageBox(CultureManager.Strings[TRS.NETTREECTRL_Network_DeletePromptText], Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, null) != DialogResult.Yes)
+        if (ControlsHelper.MessageBox(string.Format(CultureManager.Strings[TRS.NETTREECTRL_Network_DeletePromptText], acService.Name), Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, null) != DialogResult.Yes)
           return;
         this.model.DeleteACService(acService);
         // Deleting a service changes saved settings, so they are written right away.
@@ -537,7 +536,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
     {
       if (report == null)
         return;
-      if (ControlsHelper.MessageBox(CultureManager.Strings[TRS.NETTREECTRL_Report_DeletePromptText], Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question, null) != DialogResult.Yes)
+      if (ControlsHelper.MessageBox(string.Format(CultureManager.Strings[TRS.NETTREECTRL_Report_DeletePromptText], RPHelper.FindReportName(report, "Report")), Program.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question, null) != DialogResult.Yes)
         return;
       this.workerPoolManager.EnqueueTask(this.poolName, new ACServiceTask(report.Reporting.AcService, Action.RP_REPORT_DELETE, new ACServiceTask.SimpleACRequestInvoker(() => this.rpPlugin.DeletePredefinedReport(report))));
     }

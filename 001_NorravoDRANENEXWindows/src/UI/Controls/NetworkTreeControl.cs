@@ -14,10 +14,8 @@ using Norravo.DRANENEX.Shared.Plugins;
 using Norravo.DRANENEX.Windows.Entities;
 using Norravo.DRANENEX.Windows.Helpers;
 using Norravo.DRANENEX.Windows.UI.Forms;
-using Norravo.DRANENEX.Windows.UX;
 using Norravo.DRANENEX.Shared.Utils.BackgroundTasks;
 using Norravo.DRANENEX.Windows.Helpers.BackgroundTasks;
-using Norravo.DRANENEX.Windows.Plugins;
 
 namespace Norravo.DRANENEX.Windows.UI.Controls
 {

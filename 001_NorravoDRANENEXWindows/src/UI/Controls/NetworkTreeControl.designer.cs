@@ -726,7 +726,6 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
 			// 
 			// ilMain
 			// 
-			this.ilMain.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(resources.GetObject("ilMain.ImageStream")));
 			// 
 			// menuHost
 			// 

@@ -9,6 +9,14 @@ namespace Norravo.DRANENEX.Shared.Utils.BackgroundTasks
 
         public object Tag { get; set; }
 
+        /// <summary>
+        /// What the task works for; PoolManager.RemoveQueuedTasks drops the waiting tasks of one owner.
+        /// </summary>
+        public virtual object Owner
+        {
+            get { return null; }
+        }
+
         public virtual object Execute()
         {
             return null;

@@ -40,6 +40,17 @@ namespace Norravo.DRANENEX.Shared.Utils.BackgroundTasks
             return pools[poolName.ToLower()].EnqueueTask(task);
         }
 
+        /// <summary>
+        /// Drops the tasks of the given owner that still wait in the pool's queue; running tasks go on.
+        /// </summary>
+        public void RemoveQueuedTasks(string poolName, object owner)
+        {
+            if (pools.ContainsKey(poolName.ToLower()))
+            {
+                pools[poolName.ToLower()].RemoveQueuedTasks(owner);
+            }
+        }
+
         #endregion
         #region Properties
         #endregion
@@ -112,6 +123,28 @@ namespace Norravo.DRANENEX.Shared.Utils.BackgroundTasks
 
                     taskQueue.Enqueue(task);
                     return taskId;
+                }
+                finally
+                {
+                    taskQueueMutex.ReleaseMutex();
+                }
+            }
+
+            public void RemoveQueuedTasks(object owner)
+            {
+                try
+                {
+                    taskQueueMutex.WaitOne();
+
+                    Task[] waiting = taskQueue.ToArray();
+                    taskQueue.Clear();
+                    foreach (Task task in waiting)
+                    {
+                        if (task.BackgroundTask.Owner == owner)
+                            tasks.Remove(task.Id);
+                        else
+                            taskQueue.Enqueue(task);
+                    }
                 }
                 finally
                 {
