@@ -12,9 +12,10 @@ namespace Norravo.DRANENEX.Tests
     public static class MessageBoxes
     {
         /// <summary>
-        /// Returns how many message boxes the action showed.
+        /// Returns how many message boxes the action showed; with expected, it waits (20 seconds at
+        /// most) after the action until that many were shown.
         /// </summary>
-        public static int CloseWhile(Action action)
+        public static int CloseWhile(Action action, int expected = 0)
         {
             int shown = 0;
             using (Timer timer = new Timer())
@@ -30,17 +31,17 @@ namespace Norravo.DRANENEX.Tests
                 };
                 timer.Start();
                 action();
+                Pump(() => shown >= expected);
             }
             return shown;
         }
 
         /// <summary>
-        /// Runs a form's or control's event handler as a click does.
+        /// Runs a form's or control's event handler as a click does (a menu item's with no event data).
         /// </summary>
         public static int Click(Control control, string handler)
         {
-            MethodInfo method = control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
-            return CloseWhile(() => method.Invoke(control, new object[] { control, EventArgs.Empty }));
+            return CloseWhile(() => Run(control, handler));
         }
 
         public static T Field<T>(Control control, string name)
@@ -96,7 +97,9 @@ namespace Norravo.DRANENEX.Tests
         /// </summary>
         public static void Run(Control control, string handler)
         {
-            control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { control, EventArgs.Empty });
+            MethodInfo method = control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
+            object data = method.GetParameters()[1].ParameterType == typeof(EventArgs) ? EventArgs.Empty : null;
+            method.Invoke(control, new object[] { control, data });
         }
 
         /// <summary>

@@ -77,6 +77,8 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 
             splitMain.Dock = DockStyle.Fill;
             splitMain.FixedPanel = FixedPanel.Panel1;
+            splitMain.Size = new System.Drawing.Size(1100, 700);
+            splitMain.SplitterDistance = 280;
             splitMain.Panel1.Controls.Add(networkTree);
             splitMain.Panel2.Controls.Add(cleanerView);
             splitMain.Panel2.Controls.Add(reportsView);
@@ -89,7 +91,6 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 
             ClientSize = new System.Drawing.Size(1100, 700);
             Controls.Add(splitMain);
-            splitMain.SplitterDistance = 280;
             StartPosition = FormStartPosition.CenterScreen;
 
             splitMain.Panel1.ResumeLayout(false);
