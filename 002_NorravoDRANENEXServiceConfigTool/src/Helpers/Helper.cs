@@ -12,7 +12,7 @@ using Norravo.DRANENEX.ServiceConfigTool.Utils;
 
 namespace Norravo.DRANENEX.ServiceConfigTool.Helpers {
   /// <summary>
-  /// GoToUrl, OpenInDefaultApp and SecureStringToString come from the shared Helper
+  /// GoToUrl, OpenInDefaultApp, SecureStringToString and CreateSecureString come from the shared Helper
   /// (Norravo.DRANENEX.Shared.Common).
   /// </summary>
   public class Helper : Norravo.DRANENEX.Shared.Common.Helper {
@@ -192,18 +192,6 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Helpers {
       byte[] hashedBytes = md5Hasher.ComputeHash(inputStream);
       md5Hasher.Clear();
       return BitConverter.ToString(hashedBytes).Replace("-", "").ToUpper();
-    }
-
-    public static SecureString CreateSecureString(string secret) {
-      // Null gives an empty, still writable SecureString. Every other result is read-only.
-      if (secret == null) return new SecureString();
-
-      SecureString str = new SecureString();
-      foreach (char ch in secret) {
-        str.AppendChar(ch);
-      }
-      str.MakeReadOnly();
-      return str;
     }
 
     /// <summary>

@@ -46,5 +46,17 @@ namespace Norravo.DRANENEX.Shared.Common {
       Marshal.ZeroFreeBSTR(bStr);
       return tmp;
     }
+
+    public static SecureString CreateSecureString(string secret) {
+      // Null gives an empty, still writable SecureString. Every other result is read-only.
+      if (secret == null) return new SecureString();
+
+      SecureString str = new SecureString();
+      foreach (char ch in secret) {
+        str.AppendChar(ch);
+      }
+      str.MakeReadOnly();
+      return str;
+    }
   }
 }

@@ -168,15 +168,6 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
             return true;
         }
 
-        private static SecureString ToSecureString(string text)
-        {
-            SecureString secure = new SecureString();
-            foreach (char c in text)
-                secure.AppendChar(c);
-            secure.MakeReadOnly();
-            return secure;
-        }
-
         private void btnOk_Click(object sender, EventArgs e)
         {
             int port;
@@ -188,7 +179,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
             // compare) share the old password object.
             ConnectionProperties properties = new ConnectionProperties(txtHost.Text.Trim(), port)
             {
-                Password = ToSecureString(txtPassword.Text),
+                Password = Helper.CreateSecureString(txtPassword.Text),
                 AutomaticallyConnect = chkAutoConnect.Checked
             };
 
