@@ -58,15 +58,11 @@ namespace Norravo.DRANENEX.Tests.Console
             {
                 ProtoGroupType office = service.AddGroup();
                 RPPlugin plugin = Register();
-                Reporting reporting = Load(service, plugin);
-                RPPredefinedReport report = new RPPredefinedReport
-                {
-                    Name = "Hosts per group",
-                    Measure = reporting.GetMeasure((int)Reporting.EntityTypeId.NetworkDeviceName),
-                    DefaultView = RPReportChartView.Table,
-                    GrouperX = new HostChartGrouper_2_0_0 { Mode = RPGeneralGrouperMode.All, Aggregate = RPGeneralGrouperAggregates.Count }.ProtoGrouper
-                };
-                Assert.Equal(ErrorCode.NoError, plugin.AddPredefinedReport(reporting.ReportsTree.Groups[0], report));
+                // The service's own report, read as the tree reads the reports at a connection:
+                // without the measures asked for first.
+                Reporting reporting = service.Connect().Reporting;
+                Assert.Equal(ErrorCode.NoError, plugin.RefreshPredefinedReports(reporting));
+                RPPredefinedReport report = reporting.ReportsTree.AllReports.Single(r => r.Name == "Host State");
 
                 using (Form window = new Form())
                 {
@@ -80,18 +76,92 @@ namespace Norravo.DRANENEX.Tests.Console
                     {
                         office.hosts = office.hosts.Concat(new[] { second }).ToArray();
                     }
+                    // Host states are texts: the chart counts the hosts.
                     report.DefaultView = RPReportChartView.BarChart;
+                    report.GrouperX = new HostChartGrouper_2_0_0 { Mode = RPGeneralGrouperMode.All, Aggregate = RPGeneralGrouperAggregates.Count }.ProtoGrouper;
                     ChartControl chart = MessageBoxes.Field<ChartControl>(view, "chartResult");
                     chart.Series.Clear();
                     Run(view, report, () => chart.Series.Count > 0);
                     Assert.Equal(new[] { "PC-01", "PC-02" }, chart.Series.Cast<Series>().SelectMany(s => s.Points.Cast<SeriesPoint>()).Select(p => p.Argument).OrderBy(a => a));
+
+                    // No host has CPU data: the pie's one slice comes with an empty label.
+                    report.DefaultView = RPReportChartView.PieChart;
+                    report.GrouperX = new CPUChartGrouper_2_0_0 { Mode = RPGeneralGrouperMode.All, Aggregate = RPGeneralGrouperAggregates.Count }.ProtoGrouper;
+                    chart.Series.Clear();
+                    Run(view, report, () => chart.Series.Count > 0);
+                    Assert.Single(chart.Series.Cast<Series>().Single().Points.Cast<SeriesPoint>());
                     view.Cleanup();
                 }
             }
         }
 
         [Fact]
-        public void ReportWithoutNameIsRefused()
+        public void ActiveMeasureIsCreatedChangedAndDeletedOnTheDataCollectingPage()
+        {
+            using (StandInService service = new StandInService())
+            {
+                ProtoGroupType office = service.AddGroup();
+                lock (service.State.Sync)
+                {
+                    office.hosts = office.hosts.Concat(new[] { new ProtoHostType { settings = new ProtoHostSettingsType { guid = System.Guid.NewGuid().ToString(), name = "PC-02" } } }).ToArray();
+                }
+                RPPlugin plugin = Register();
+                Reporting reporting = service.Connect().Reporting;
+                using (Form window = new Form())
+                {
+                    ReportsViewControl view = ShowView(window, reporting);
+                    MessageBoxes.Field<DevExpress.XtraTab.XtraTabControl>(view, "tcMain").SelectedTabPage = MessageBoxes.Field<PFXtraTabPage>(view, "tabMonitors");
+                    CustomGridView grid = MessageBoxes.Field<CustomGridView>(view, "gvActiveMeasures");
+
+                    MessageBoxes.WhileOpen(open => MessageBoxes.Fill<ActiveMeasureForm>(open, form =>
+                    {
+                        MessageBoxes.Field<Control>(form, "txtName").Text = "Host names";
+                        MessageBoxes.Field<ComboBox>(form, "cbMeasure").SelectedIndex = 1;
+                        foreach (TreeNode node in Nodes(MessageBoxes.Field<TreeView>(form, "tvDevices").Nodes).Where(n => n.Tag != null))
+                        {
+                            node.Checked = true;
+                        }
+                    }), () => MessageBoxes.Run(view, "nbiNewMeasurement_LinkClicked"));
+                    MessageBoxes.Pump(() => grid.DataRowCount == 1);
+                    window.Refresh();
+                    Application.DoEvents();
+                    RPActiveMeasure created = ServiceMeasures(service, plugin).Single();
+                    Assert.Equal("Host names", created.Name);
+                    Assert.Equal(2, created.Devices.Count);
+
+                    grid.FocusedRowHandle = 0;
+                    MessageBoxes.WhileOpen(open => MessageBoxes.Fill<ActiveMeasureForm>(open, form =>
+                        MessageBoxes.Field<Control>(form, "txtName").Text = "Names of the hosts"),
+                        () => MessageBoxes.Run(view, "miPropertiesActiveMeasure_ItemClick"));
+                    Assert.Equal("Names of the hosts", ServiceMeasures(service, plugin).Single().Name);
+
+                    MessageBoxes.Run(view, "miDeleteActiveMeasure_ItemClick");
+                    MessageBoxes.Pump(() => grid.DataRowCount == 0);
+                    Assert.Empty(ServiceMeasures(service, plugin));
+                    view.Cleanup();
+                }
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(Nodes(node.Nodes)));
+        }
+
+        // The active measures the service holds, each with its devices, read by a new connection.
+        private static System.Collections.Generic.List<RPActiveMeasure> ServiceMeasures(StandInService service, RPPlugin plugin)
+        {
+            Reporting reporting = service.Connect().Reporting;
+            Assert.Equal(ErrorCode.NoError, plugin.RefreshActiveMeasures(reporting));
+            foreach (RPActiveMeasure measure in reporting.ActiveMeasures)
+            {
+                Assert.Equal(ErrorCode.NoError, plugin.RefreshActiveMeasureEntities(reporting, measure));
+            }
+            return reporting.ActiveMeasures;
+        }
+
+        [Fact]
+        public void ReportOrMeasureWithoutNameIsRefused()
         {
             using (StandInService service = new StandInService())
             {
@@ -101,6 +171,14 @@ namespace Norravo.DRANENEX.Tests.Console
                 {
                     form.Initialize(reporting, PredefinedReportForm.PredefinedReportFormMode.Add);
                     form.Show();
+                    Assert.Equal(1, MessageBoxes.Click(form, "btnOk_Click"));
+                    Assert.NotEqual(DialogResult.OK, form.DialogResult);
+                }
+                using (ActiveMeasureForm form = new ActiveMeasureForm())
+                {
+                    form.Initialize(reporting, ActiveMeasureForm.ActiveMeasureFormMode.Add);
+                    form.Show();
+                    MessageBoxes.Field<ComboBox>(form, "cbMeasure").SelectedIndex = 1;
                     Assert.Equal(1, MessageBoxes.Click(form, "btnOk_Click"));
                     Assert.NotEqual(DialogResult.OK, form.DialogResult);
                 }

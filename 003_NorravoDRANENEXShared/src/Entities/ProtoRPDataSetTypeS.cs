@@ -17,6 +17,8 @@ namespace Norravo.DRANENEX.Shared.Entities
         
         public ProtoRPDataSetTypeS() {
             this.isEmptyField = false;
+            // An element without text (an empty string) sets no text: the value stays empty.
+            this.ValueField = string.Empty;
         }
         
         /// <summary>

@@ -188,6 +188,14 @@ namespace Norravo.DRANENEX.Shared.Entities
       }
 
       predefinedReportsInitialized = true;
+      // A report read from the service names its measure by id only: it takes the service's measure
+      // of that id.
+      foreach (RPPredefinedReport report in AllReports)
+      {
+        RPMeasure measure = this.Reporting.GetMeasure(report.Measure.Id);
+        if (measure != null)
+          report.Measure = measure;
+      }
       // Runs even when the tree has no groups and requires Reporting to be set; otherwise it
       // throws.
       this.Reporting.ReportsTree = this;

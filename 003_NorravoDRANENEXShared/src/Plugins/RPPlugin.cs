@@ -864,6 +864,16 @@ namespace Norravo.DRANENEX.Shared.Plugins
 
         public ErrorCode RefreshPredefinedReports(Reporting reporting)
         {
+            // The reports name their measures by id: the measures come first.
+            if (!reporting.MeasuresInitialized)
+            {
+                ErrorCode error = RefreshMeasures(reporting);
+                if (error != ErrorCode.NoError)
+                {
+                    return error;
+                }
+            }
+
             RequestIdType requestId = RequestIdType.NullValue;
             try
             {

@@ -177,13 +177,11 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
                 repIconEdit.Items.Add(new ImageComboBoxItem(i));
             }
 
-            gvActiveMeasures.DisplayCheckColumn(true, true);
+            // The check of each measure's row is kept in the row (an ActiveMeasureRow).
+            gvActiveMeasures.DisplayCheckColumn(true, true, "IsChecked");
             colEndDate.SortMode = DevExpress.XtraGrid.ColumnSortMode.Custom;
 
-            // The console has no dialog that defines or edits a measurement, and the devices page
-            // has no content: those items stay off.
-            nbiNewMeasurement.Enabled = false;
-            miPropertiesActiveMeasure.Visibility = BarItemVisibility.Never;
+            // The devices page of the details has no content: it stays off.
             tabDevices.PageVisible = false;
 
             // The result of the report last run: a chart or a table on a page of the main tabs,
@@ -623,19 +621,18 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             DeleteActiveMeasures();
         }
 
-        /// <summary>
-        /// Hidden (no measurement dialog); it brings the general details of the measure forward.
-        /// </summary>
         private void miPropertiesActiveMeasure_ItemClick(object sender, ItemClickEventArgs e)
         {
-            tcActiveMeasureDetails.SelectedTabPage = tabGeneralMeasurement;
+            RPActiveMeasure measure = GetFocusedActiveMeasure();
+            if (measure != null)
+            {
+                ShowActiveMeasureForm(ActiveMeasureForm.ActiveMeasureFormMode.Edit, measure);
+            }
         }
 
-        /// <summary>
-        /// Disabled: the console has no dialog that defines a measurement.
-        /// </summary>
         private void nbiNewMeasurement_LinkClicked(object sender, NavBarLinkEventArgs e)
         {
+            ShowActiveMeasureForm(ActiveMeasureForm.ActiveMeasureFormMode.Add, null);
         }
 
         private void nbiRefreshActiveMeasures_LinkClicked(object sender, NavBarLinkEventArgs e)
@@ -688,7 +685,9 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
         {
             devicesRequested.Clear();
             devicesPending.Clear();
-            gcActiveMeasures.DataSource = reporting != null ? reporting.ActiveMeasures : new List<RPActiveMeasure>();
+            gcActiveMeasures.DataSource = reporting != null
+                ? reporting.ActiveMeasures.Select(measure => new ActiveMeasureRow(measure)).ToList()
+                : new List<ActiveMeasureRow>();
             gvActiveMeasures.ClearCheckSelection();
             UpdateActiveMeasureDetails();
         }
@@ -786,21 +785,44 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             List<RPActiveMeasure> measures = new List<RPActiveMeasure>();
             for (int i = 0; i < gvActiveMeasures.CheckSelectedCount; i++)
             {
-                RPActiveMeasure measure = gvActiveMeasures.GetCheckSelectedRow(i) as RPActiveMeasure;
-                if (measure != null)
+                ActiveMeasureRow row = gvActiveMeasures.GetCheckSelectedRow(i) as ActiveMeasureRow;
+                if (row != null)
                 {
-                    measures.Add(measure);
+                    measures.Add(row.Measure);
                 }
             }
             if (measures.Count == 0)
             {
-                RPActiveMeasure focused = gvActiveMeasures.GetFocusedRow() as RPActiveMeasure;
+                RPActiveMeasure focused = GetFocusedActiveMeasure();
                 if (focused != null)
                 {
                     measures.Add(focused);
                 }
             }
             return measures;
+        }
+
+        private RPActiveMeasure GetFocusedActiveMeasure()
+        {
+            ActiveMeasureRow row = gvActiveMeasures.GetFocusedRow() as ActiveMeasureRow;
+            return row != null ? row.Measure : null;
+        }
+
+        /// <summary>
+        /// Creates a measure, or edits the one given, in the active measure form.
+        /// </summary>
+        private void ShowActiveMeasureForm(ActiveMeasureForm.ActiveMeasureFormMode mode, RPActiveMeasure measure)
+        {
+            if (reporting == null)
+            {
+                return;
+            }
+
+            ActiveMeasureForm frmMeasure = new ActiveMeasureForm();
+            frmMeasure.Initialize(reporting, mode);
+            frmMeasure.ActiveMeasure = measure;
+            frmMeasure.ShowDialog();
+            frmMeasure.Cleanup();
         }
 
         private RPPredefinedReport GetFocusedPredefinedReport()
@@ -848,7 +870,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
         /// </summary>
         private void UpdateActiveMeasureDetails()
         {
-            RPActiveMeasure measure = gvActiveMeasures.GetFocusedRow() as RPActiveMeasure;
+            RPActiveMeasure measure = GetFocusedActiveMeasure();
 
             bool waitingForDevices = false;
             if (measure == null)
@@ -893,6 +915,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             bool anyMeasure = measure != null || gvActiveMeasures.CheckSelectedCount > 0;
             nbiDeleteMeasurement.Enabled = anyMeasure;
             miDeleteActiveMeasure.Enabled = anyMeasure;
+            miPropertiesActiveMeasure.Enabled = measure != null;
         }
 
         /// <summary>
@@ -1178,6 +1201,48 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             {
                 get { return RPHelper.FindReportGroupName(Report.Group, string.Empty); }
             }
+        }
+
+        /// <summary>
+        /// A row of the active measures grid: the measure with the columns' values and its check.
+        /// </summary>
+        private sealed class ActiveMeasureRow : ICheckableItem
+        {
+            public ActiveMeasureRow(RPActiveMeasure measure)
+            {
+                Measure = measure;
+            }
+
+            public RPActiveMeasure Measure { get; private set; }
+
+            public string Name
+            {
+                get { return Measure.Name; }
+            }
+
+            public DateTime StartDate
+            {
+                get { return Measure.StartDate; }
+            }
+
+            public DateTime? EndDate
+            {
+                get { return Measure.EndDate; }
+            }
+
+            public int Interval
+            {
+                get { return Measure.Interval; }
+            }
+
+            public bool IsActive
+            {
+                get { return Measure.IsActive; }
+            }
+
+            public bool IsChecked { get; set; }
+
+            public bool Disabled { get; set; }
         }
     }
 }

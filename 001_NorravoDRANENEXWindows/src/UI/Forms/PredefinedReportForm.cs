@@ -173,18 +173,18 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
             }
             if (actions.Count > 0)
             {
-                RunRequests(actions.ToArray(), invokers.ToArray());
+                RunRequests(this, reporting, actions.ToArray(), invokers.ToArray());
             }
         }
 
         /// <summary>
-        /// Runs the requests under a wait window and shows the error they end with; true when they
-        /// all ended without one and the window was not closed early. Before this form is shown
-        /// the windows have no owner.
+        /// Runs the reporting's requests under a wait window and shows the error they end with;
+        /// true when they all ended without one and the window was not closed early. Before the
+        /// form is shown the windows have no owner.
         /// </summary>
-        private bool RunRequests(RequestAction[] actions, ACRequestTask.SimpleACRequestInvoker[] invokers)
+        internal static bool RunRequests(Form owningForm, Reporting reporting, RequestAction[] actions, ACRequestTask.SimpleACRequestInvoker[] invokers)
         {
-            IWin32Window owner = Visible ? this : null;
+            IWin32Window owner = owningForm.Visible ? owningForm : null;
             ModalActionForm form = new ModalActionForm();
             form.Initialize(reporting.AcService, new IGeneralHost[0], actions, invokers);
             form.ShowDialog(owner);
@@ -388,7 +388,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
                 invoker = () => rpPlugin.AddPredefinedReport(group, report);
             }
 
-            if (RunRequests(new[] { action }, new[] { invoker }))
+            if (RunRequests(this, reporting, new[] { action }, new[] { invoker }))
             {
                 if (mode == PredefinedReportFormMode.Add)
                     predefinedReport = report;
@@ -491,7 +491,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
         /// Puts the control at top on the page, full width, with the key's text above it; lists
         /// become drop-down lists.
         /// </summary>
-        private static void AddLabeled(Control page, TRS key, Control control, int top, int height)
+        internal static void AddLabeled(Control page, TRS key, Control control, int top, int height)
         {
             Label label = new Label() { AutoSize = true, Location = new Point(10, top), Text = CultureManager.Strings[key] };
             control.SetBounds(10, top + 16, 626, height);
