@@ -35,6 +35,7 @@ namespace Norravo.DRANENEX.Tests.ConfigTool
                 Save(ConfigManager.GetConnectionProperties());
                 Assert.True(File.Exists(database));
                 Assert.Equal(ConfigToolError.TablesNotExist, Storage().CheckTablesExists());
+                Assert.Equal(ConfigToolError.CouldNotSavePort, Storage().SavePort("7556"));
 
                 File.Delete(database);
                 File.Move(database + ".old", database);

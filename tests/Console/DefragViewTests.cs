@@ -23,7 +23,7 @@ namespace Norravo.DRANENEX.Tests.Console
     public class DefragViewTests
     {
         [Fact]
-        public void GroupOptionsEditedInTheFormShowInANewForm()
+        public void GroupScheduleEditedInTheFormShowsInANewForm()
         {
             using (StandInService service = new StandInService())
             {
@@ -34,13 +34,6 @@ namespace Norravo.DRANENEX.Tests.Console
                 MessageBoxes.Field<CheckEdit>(form, "cbScheduleEnable").Checked = true;
                 MessageBoxes.Field<CheckEdit>(form, "rbWeekly").Checked = true;
                 MessageBoxes.Field<CheckEdit>(form, "cbWeeklyThursday").Checked = true;
-                MessageBoxes.WhileOpen(f => MessageBoxes.Fill<DFDefragExcludeItemEditForm>(f, d => MessageBoxes.Field<Control>(d, "txtFolder").Text = "C:\\Backups"),
-                    () => MessageBoxes.Click(form, "btnAddExclude_Click"));
-                MessageBoxes.WhileOpen(f => MessageBoxes.Fill<DFMoveFileTypeEditForm>(f, d => { d.Category = "Videos"; d.FileExtensions = new[] { "*.mp4", "*.avi" }.ToList(); }),
-                    () => MessageBoxes.Click(form, "btnAddMoveFileType_Click"));
-                MessageBoxes.Field<CheckEdit>(form, "rbQuickCustomRules").Checked = true;
-                MessageBoxes.Field<CheckEdit>(form, "cbQuickLarger").Checked = true;
-                MessageBoxes.Field<PFUpDownControl>(form, "txtQuickLarger").Value = 50;
 
                 // A group's save asks first whether to overwrite its hosts' settings.
                 MessageBoxes.WhileOpen(MessageBoxes.AnswerYes, () => { MessageBoxes.Run(form, "btnOk_Click"); MessageBoxes.Pump(() => !form.Visible); });
@@ -51,13 +44,6 @@ namespace Norravo.DRANENEX.Tests.Console
                 Assert.True(MessageBoxes.Field<CheckEdit>(again, "cbScheduleEnable").Checked);
                 Assert.True(MessageBoxes.Field<CheckEdit>(again, "rbWeekly").Checked);
                 Assert.True(MessageBoxes.Field<CheckEdit>(again, "cbWeeklyThursday").Checked);
-                Assert.Equal("PATH|C:\\Backups\\*.*", MessageBoxes.Field<ListBoxControl>(again, "lbExcluded").Items.Cast<object>().Single().ToString());
-                DFMovementFileType videos = MessageBoxes.Field<System.Collections.Generic.List<MoveFileTypeItem>>(again, "moveFileTypeItems").Single().Type;
-                Assert.Equal("Videos", videos.Category);
-                Assert.Equal(new[] { "*.mp4", "*.avi" }, videos.Extensions);
-                Assert.True(MessageBoxes.Field<CheckEdit>(again, "rbQuickCustomRules").Checked);
-                Assert.True(MessageBoxes.Field<CheckEdit>(again, "cbQuickLarger").Checked);
-                Assert.Equal(50m, MessageBoxes.Field<PFUpDownControl>(again, "txtQuickLarger").Value);
                 again.Close();
                 again.Cleanup();
             }

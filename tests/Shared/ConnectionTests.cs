@@ -174,7 +174,6 @@ namespace Norravo.DRANENEX.Tests.Shared
             ProtoResponseType response = result.responses.Single();
             Assert.Equal(message.requests[0].id, response.requestId);
             Assert.Equal(ErrorCode.ConnectionTimeout, response.Error);
-            Assert.Equal(ErrorCode.Timeout, response.Error);
         }
     }
 }

@@ -1011,7 +1011,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "CCSettingsForm";
-            this.Load += new System.EventHandler(this.CCSettingsForm_Load);
+            this.Shown += new System.EventHandler(this.CCSettingsForm_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.tcMain)).EndInit();
             this.tcMain.ResumeLayout(false);
             this.tabGeneral.ResumeLayout(false);

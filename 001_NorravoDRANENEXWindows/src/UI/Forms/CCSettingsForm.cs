@@ -242,7 +242,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
         /// Current settings are fetched from the service before editing. Results arrive through
         /// backgroundWorker_TaskFinished, not here.
         /// </summary>
-        private void CCSettingsForm_Load(object sender, EventArgs e)
+        private void CCSettingsForm_Shown(object sender, EventArgs e)
         {
             if (network != null)
             {

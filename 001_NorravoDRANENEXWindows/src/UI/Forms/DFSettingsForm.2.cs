@@ -200,7 +200,6 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 			if (error == ErrorCode.NoErrors)
 			{
 				this.LoadHost(this.host);
-				this.LoadCommon(this.host.DFSettings);
 			}
 			else
 			{
@@ -219,7 +218,6 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 			if (error == ErrorCode.NoErrors)
 			{
 				this.LoadGroup(this.group);
-				this.LoadCommon(this.group.DFSettings);
 			}
 			else
 			{
@@ -236,7 +234,6 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 			if (error == ErrorCode.NoErrors)
 			{
 				this.LoadNetwork(this.network);
-				this.LoadCommon(this.network.DFSettings);
 			}
 			else
 			{
@@ -392,57 +389,8 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
 				this.gbSettings.Enabled = this.cbScheduleEnable.Checked;
 			}
 		}
-		/// <summary>
-		/// Shows the application options of the loaded settings: defrag movement, quick defrag,
-		/// excluded items and advanced options. Missing options leave the controls as they are.
-		/// </summary>
 		private void LoadCommon(DFSettings settings)
 		{
-			DFApplicationOptions options = settings != null ? settings.ApplicationOptions : null;
-			if (options == null)
-				return;
-			this.processPriority = options.ProcessPriority;
-			if (options.DefragOptions != null && options.DefragOptions.MovementOptions != null)
-			{
-				DFDefragMovementOptions movement = options.DefragOptions.MovementOptions;
-				this.cbMoveLargeFilesToEnd.Checked = movement.MoveLargeFileToEnd;
-				this.txtMoveMinimumFileSize.Text = movement.MinimumFileSize.ToString();
-				this.cbMoveOnlySelected.Checked = movement.MoveSpecifiedFileTypes;
-				this.cbNotMoveLargeFiles.Checked = !movement.MoveLargeFilesDuringFreespaceDefrag;
-				this.moveFileTypeItems.Clear();
-				this.moveFileTypeItems.AddRange((movement.FileTypes ?? new List<DFMovementFileType>()).Select(t => new MoveFileTypeItem(t)));
-				this.gvMoveFiles.RefreshData();
-			}
-			if (options.QuickDefragOptions != null)
-			{
-				DFQuickDefragOptions quick = options.QuickDefragOptions;
-				this.rbQuickCustomRules.Checked = quick.Mode == RulesMode.Custom;
-				this.rbQuickDefaultRules.Checked = quick.Mode != RulesMode.Custom;
-				this.cbQuickFragmentsSmaller.Checked = quick.WithFragmentsSmallerThanEnabled;
-				this.txtQuickFragmentsSmaller.Value = quick.WithFragmentsSmallerThan;
-				this.cbQuickMoreFragments.Checked = quick.WithFragmentsMoreThanEnabled;
-				this.txtQuickMoreFragments.Value = quick.WithFragmentsMoreThan;
-				this.cbQuickLarger.Checked = quick.LargerThanEnabled;
-				this.txtQuickLarger.Value = quick.LargerThan;
-				this.cbQuickSmaller.Checked = quick.SmallerThanEnabled;
-				this.txtQuickSmaller.Value = quick.SmallerThan;
-			}
-			if (options.ExcludeOptions != null && options.ExcludeOptions.Items != null)
-			{
-				this.lbExcluded.Items.Clear();
-				foreach (DFExcludeItem item in options.ExcludeOptions.Items)
-					this.lbExcluded.Items.Add(new ExcludeItem(item));
-			}
-			if (options.AdvancedOptions != null)
-			{
-				DFAdvancedOptions advanced = options.AdvancedOptions;
-				this.cbSaveSettingsToIni.Checked = advanced.SaveSettingsToIni;
-				this.cbShowFolderIndexEntries.Checked = advanced.ShowFolderEntriesInFileList;
-				this.cbCacheMultipleAnalysisData.Checked = advanced.CacheAnalysisDataOfMultipleDrives;
-				this.cbCustomFragmentationSettings.Checked = advanced.UseCustomFragmentationOptions;
-				this.cbExcludeRestorePointFiles.Checked = advanced.ExcludeRestorePointFiles;
-				this.cbExcludeHibernationFile.Checked = advanced.ExcludeHibernationFile;
-			}
 		}
 		private void LoadSchedule(DFDriveSchedule options)
 		{

@@ -11,7 +11,6 @@ using Norravo.DRANENEX.Shared.Entities.Defraggler;
 using Norravo.DRANENEX.Shared.Interfaces;
 using Norravo.DRANENEX.Windows.Helpers;
 using Norravo.DRANENEX.Windows.UI.Controls;
-using Norravo.DRANENEX.Windows.UI.Forms.Defraggler;
 using TRS = Norravo.DRANENEX.Windows.Helpers.TRS;
 
 #endregion
@@ -240,43 +239,8 @@ namespace Norravo.DRANENEX.Windows.UI.Forms {
 
 			settings.SchedulerOptions = new DFSchedulerOptions();
 			// The form's own dictionary is assigned here, not a copy, so later changes in the form
-			// are visible through these settings. The application options are read from the
-			// other tabs.
+			// are visible through these settings.
 			settings.SchedulerOptions.Schedules = schedules;
-
-			int minimumFileSize;
-			int.TryParse(txtMoveMinimumFileSize.Text, out minimumFileSize);
-			settings.ApplicationOptions = new DFApplicationOptions();
-			settings.ApplicationOptions.ProcessPriority = processPriority;
-			settings.ApplicationOptions.DefragOptions = new DFApplicationDefragOptions();
-			settings.ApplicationOptions.DefragOptions.MovementOptions = new DFDefragMovementOptions {
-				MoveLargeFileToEnd = cbMoveLargeFilesToEnd.Checked,
-				MinimumFileSize = minimumFileSize,
-				MoveSpecifiedFileTypes = cbMoveOnlySelected.Checked,
-				MoveLargeFilesDuringFreespaceDefrag = !cbNotMoveLargeFiles.Checked,
-				FileTypes = moveFileTypeItems.Select(item => item.Type).ToList()
-			};
-			settings.ApplicationOptions.QuickDefragOptions = new DFQuickDefragOptions {
-				Mode = rbQuickCustomRules.Checked ? RulesMode.Custom : RulesMode.Default,
-				WithFragmentsSmallerThanEnabled = cbQuickFragmentsSmaller.Checked,
-				WithFragmentsSmallerThan = (int)txtQuickFragmentsSmaller.Value,
-				WithFragmentsMoreThanEnabled = cbQuickMoreFragments.Checked,
-				WithFragmentsMoreThan = (int)txtQuickMoreFragments.Value,
-				LargerThanEnabled = cbQuickLarger.Checked,
-				LargerThan = (int)txtQuickLarger.Value,
-				SmallerThanEnabled = cbQuickSmaller.Checked,
-				SmallerThan = (int)txtQuickSmaller.Value
-			};
-			settings.ApplicationOptions.ExcludeOptions = new DFExcludeOptions();
-			settings.ApplicationOptions.ExcludeOptions.Items = lbExcluded.Items.Cast<ExcludeItem>().Select(item => item.Item).ToList();
-			settings.ApplicationOptions.AdvancedOptions = new DFAdvancedOptions {
-				SaveSettingsToIni = cbSaveSettingsToIni.Checked,
-				ShowFolderEntriesInFileList = cbShowFolderIndexEntries.Checked,
-				CacheAnalysisDataOfMultipleDrives = cbCacheMultipleAnalysisData.Checked,
-				UseCustomFragmentationOptions = cbCustomFragmentationSettings.Checked,
-				ExcludeRestorePointFiles = cbExcludeRestorePointFiles.Checked,
-				ExcludeHibernationFile = cbExcludeHibernationFile.Checked
-			};
 
 			return true;
 		}

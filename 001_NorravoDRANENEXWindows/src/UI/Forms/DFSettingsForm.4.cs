@@ -1304,7 +1304,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
             this.SizeGripStyle = global::System.Windows.Forms.SizeGripStyle.Hide;
             this.StartPosition = global::System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "DFSettingsForm";
-            this.Load += new global::System.EventHandler(this.DFSettingsForm_Load);
+            this.Shown += new global::System.EventHandler(this.DFSettingsForm_Shown);
             ((global::System.ComponentModel.ISupportInitialize)(this.tcMain)).EndInit();
             this.tcMain.ResumeLayout(false);
             this.tabDefrag.ResumeLayout(false);

@@ -30,7 +30,6 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
         private LicenseInfo license;
 
         private List<MoveFileTypeItem> moveFileTypeItems;
-        private DFProcessPriority processPriority;
         private Dictionary<string, DFDriveSchedule> schedules;
 
         #endregion
@@ -207,7 +206,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
         /// <summary>
         /// This sets the form to edit one host. Only a host gets the drive list, because schedules
         /// are kept per drive. Group and network modes hide it. Exactly one of host, group and
-        /// network is left non-null, and DFSettingsForm_Load uses that one to choose which options
+        /// network is left non-null, and DFSettingsForm_Shown uses that one to choose which options
         /// to request.
         /// </summary>
         public void Initialize(IDFHost host)
@@ -304,10 +303,10 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
         #region Event Handlers
 
         /// <summary>
-        /// The options load in the background when the form opens. Network is checked before group
+        /// The options load in the background once the form is shown. Network is checked before group
         /// and host. If no Initialize ran, no task starts.
         /// </summary>
-        private void DFSettingsForm_Load(object sender, EventArgs e)
+        private void DFSettingsForm_Shown(object sender, EventArgs e)
         {
             if (network != null)
             {

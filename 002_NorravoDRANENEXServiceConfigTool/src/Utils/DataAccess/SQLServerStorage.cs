@@ -75,12 +75,12 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils.DataAccess
         public ConfigToolError SavePort(string port)
         {
             string query = string.Empty;
-            string oldPort = GetPort();
 
             List<SqlParameter> parameters = new List<SqlParameter>();
 
             try
             {
+                string oldPort = GetPort();
                 if (string.IsNullOrEmpty(oldPort))
                 {
                     query = "INSERT INTO Settings(Name, Value) VALUES('TCPPort', @Value);";

@@ -62,10 +62,10 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils.DataAccess
         public ConfigToolError SavePort(string port)
         {
             string query = string.Empty;
-            string oldPort = GetPort();
             List<SQLiteParameter> par = new List<SQLiteParameter>();
             try
             {
+                string oldPort = GetPort();
                 if (string.IsNullOrEmpty(oldPort))
                 {
                     query = "INSERT INTO Settings(Name, Value) VALUES('TCPPort', @Value);";
