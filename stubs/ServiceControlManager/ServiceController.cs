@@ -68,6 +68,8 @@ namespace System.ServiceProcess
             start.UseShellExecute = false;
             start.WorkingDirectory = Path.GetDirectoryName(program);
             Process.Start(start);
+            // Returns once the new process runs the program (it shows in /proc a moment after it starts).
+            WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(10));
         }
 
         public void Stop()
