@@ -19,6 +19,7 @@ namespace ManagementService.StandIn
 
         public ServiceDatabase(string folder)
         {
+            Folder = folder;
             XmlDocument config = new XmlDocument();
             config.Load(Path.Combine(folder, "config.xml"));
             XmlNodeList mode = config.GetElementsByTagName("dbMode");
@@ -31,6 +32,11 @@ namespace ManagementService.StandIn
             Execute("CREATE TABLE IF NOT EXISTS Users (Login TEXT PRIMARY KEY, Password TEXT DEFAULT '', PasswordHash TEXT DEFAULT '');");
             Execute("INSERT OR IGNORE INTO Users (Login, Password, PasswordHash) VALUES ('user', '', '');");
         }
+
+        /// <summary>
+        /// The service folder, which holds config.xml.
+        /// </summary>
+        public string Folder { get; private set; }
 
         public int Port
         {
@@ -70,7 +76,7 @@ namespace ManagementService.StandIn
             }
         }
 
-        private static string Hash(string password)
+        public static string Hash(string password)
         {
             using (MD5 md5 = MD5.Create())
             {

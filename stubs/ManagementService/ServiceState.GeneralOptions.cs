@@ -1,5 +1,5 @@
 // Stand-in for the management service: the general plugin's service-wide requests (options, password,
-// licence, updates, logs) and the agent work on one host (install, upgrade, uninstall, restart). See
+// licence, updates, logs, the earlier version's import) and the agent work on one host (install, upgrade, uninstall, restart). See
 // ServiceState.cs.
 using System;
 using System.Collections.Generic;
@@ -42,8 +42,8 @@ namespace ManagementService.StandIn
             Handlers[RequestAction.RetrieveLicenseInfo] = RetrieveLicenseInfo;
             Handlers[RequestAction.RetrieveACInfo] = RetrieveACInfo;
             Handlers[RequestAction.Activate] = RefuseByLicenceServer;
-            Handlers[RequestAction.CheckDRANENEX1ImportAvailable] = NoDRANENEX1Data;
-            Handlers[RequestAction.ImportFromDRANENEX1] = NoDRANENEX1Data;
+            Handlers[RequestAction.CheckDRANENEX1ImportAvailable] = CheckDRANENEX1ImportAvailable;
+            Handlers[RequestAction.ImportFromDRANENEX1] = ImportFromDRANENEX1;
             Handlers[RequestAction.CheckUpdates] = CheckUpdates;
             Handlers[RequestAction.Update] = RefuseByLicenceServer;
             Handlers[RequestAction.RetrieveLogsAndDumps] = RetrieveLogs;
@@ -177,13 +177,67 @@ namespace ManagementService.StandIn
             call.Reply(new ProtoResponseType { updateInfo = new ProtoUpdateInfoTypeUpdateFile[0] });
         }
 
+        // The earlier version's data: the file DRANENEX1.txt in the service folder, which stands in
+        // for it. Lines starting with # say what it is; its line "PasswordHash=..." holds the MD5 hash
+        // of the earlier version's password, as Users.PasswordHash holds one; every other line is a
+        // group with its hosts, "Office=PC-01,PC-02". It can be imported while the file is there and
+        // has not been imported yet.
+
+        private const string DRANENEX1File = "DRANENEX1.txt";
+        private const string DRANENEX1PasswordHash = "PasswordHash=";
+
+        private bool dranenex1Imported;
+
         /// <summary>
-        /// The first product's data is not on this machine, so there is nothing to import.
+        /// The lines of the earlier version's data; null when there is nothing to import.
         /// </summary>
-        private void NoDRANENEX1Data(Call call)
+        private string[] DRANENEX1Lines()
+        {
+            string path = System.IO.Path.Combine(Database.Folder, DRANENEX1File);
+            return dranenex1Imported || !System.IO.File.Exists(path) ? null
+                : System.IO.File.ReadAllLines(path).Select(l => l.Trim()).Where(l => !l.StartsWith("#") && l.Contains("=")).ToArray();
+        }
+
+        private void CheckDRANENEX1ImportAvailable(Call call)
         {
             call.Started();
-            call.Reply(ErrorCode.EmptyDataSetReturned);
+            call.Reply(DRANENEX1Lines() != null ? ErrorCode.NoError : ErrorCode.EmptyDataSetReturned);
+        }
+
+        /// <summary>
+        /// With the earlier version's password, its groups and hosts join the network; another
+        /// password is refused as a login is, and nothing is added.
+        /// </summary>
+        private void ImportFromDRANENEX1(Call call)
+        {
+            call.Started();
+            string[] lines = DRANENEX1Lines();
+            if (lines == null)
+            {
+                call.Reply(ErrorCode.EmptyDataSetReturned);
+                return;
+            }
+            string hash = lines.Where(l => l.StartsWith(DRANENEX1PasswordHash)).Select(l => l.Substring(DRANENEX1PasswordHash.Length)).FirstOrDefault();
+            string password = call.Request.loginInfo != null ? call.Request.loginInfo.password : null;
+            if (hash == null || password == null || !string.Equals(ServiceDatabase.Hash(password), hash, StringComparison.OrdinalIgnoreCase))
+            {
+                call.Reply(ErrorCode.Unknown);
+                return;
+            }
+            foreach (string line in lines.Where(l => !l.StartsWith(DRANENEX1PasswordHash)))
+            {
+                int at = line.IndexOf('=');
+                ProtoGroupType group = GNNewGroup(new ProtoGroupSettingsType { name = line.Substring(0, at).Trim(), type = ProtoGroupSettingsTypeType.regular });
+                foreach (string name in line.Substring(at + 1).Split(',').Select(n => n.Trim()).Where(n => n.Length > 0))
+                {
+                    ProtoHostType host = new ProtoHostType { settings = new ProtoHostSettingsType { guid = Guid.NewGuid().ToString(), name = name }, state = ProtoHostStateType.offline };
+                    host.state = GNCurrentState(host);
+                    group.hosts = GNWith(group.hosts, host);
+                }
+                Groups.Add(group);
+            }
+            dranenex1Imported = true;
+            call.Reply(ErrorCode.NoError);
         }
 
         // Logs and the summary, from the stand-in's own log and the state.

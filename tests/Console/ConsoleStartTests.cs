@@ -48,6 +48,43 @@ namespace Norravo.DRANENEX.Tests.Console
         }
 
         [Fact]
+        public void EarlierVersionsDataIsImportedThroughTheWizardAtTheFirstConnection()
+        {
+            using (StandInService service = new StandInService())
+            using (ConsoleWindow console = new ConsoleWindow())
+            {
+                System.IO.File.WriteAllLines(System.IO.Path.Combine(service.State.Database.Folder, "DRANENEX1.txt"), new[]
+                {
+                    "# The earlier version's data", "PasswordHash=" + ManagementService.StandIn.ServiceDatabase.Hash("Old-Secret-1"), "Office=PC-01,PC-02", "Lab=LAB-01"
+                });
+                int wizards = 0;
+                bool refused = false;
+                MessageBoxes.WhileOpen(f =>
+                {
+                    ImportFromV1WizardForm wizard = f as ImportFromV1WizardForm;
+                    if (wizard == null)
+                        return;
+                    wizards++;
+                    MessageBoxes.Field<Control>(wizard, "txtPassword").Text = "not-the-password";
+                    // The refusal shows in a message box, which the connection's wait may close.
+                    MessageBoxes.Click(wizard, "btnNext_Click");
+                    refused = !MessageBoxes.Field<bool>(wizard, "imported") && wizard.Visible && GroupNames(service).Length == 0;
+                    MessageBoxes.Field<Control>(wizard, "txtPassword").Text = "Old-Secret-1";
+                    MessageBoxes.Click(wizard, "btnNext_Click");
+                    MessageBoxes.Click(wizard, "btnNext_Click");
+                }, () =>
+                {
+                    console.Connect(service, StandInService.Password);
+                    console.WaitFor("LAB-01");
+                });
+                Assert.Equal(1, wizards);
+                Assert.True(refused, "another password is refused and the wizard stays");
+                Assert.Equal(new[] { "Lab", "Office" }, GroupNames(service).OrderBy(n => n));
+                Assert.Subset(new HashSet<string>(console.Texts()), new HashSet<string> { "Office", "Lab", "PC-01", "PC-02", "LAB-01" });
+            }
+        }
+
+        [Fact]
         public void WrongPasswordIsRefused()
         {
             using (StandInService service = new StandInService())
