@@ -8,7 +8,7 @@ using System.Text;
 using System.Threading;
 using Microsoft.SqlServer.Management.Common;
 using Microsoft.SqlServer.Management.Smo;
-using Norravo.DRANENEX.ServiceConfigTool.Crypto;
+using Norravo.DRANENEX.Shared.Common;
 using Norravo.DRANENEX.ServiceConfigTool.Helpers;
 using Norravo.DRANENEX.ServiceConfigTool.Utils.ImportExport;
 

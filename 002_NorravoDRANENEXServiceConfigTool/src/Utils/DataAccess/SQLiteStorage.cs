@@ -4,7 +4,7 @@ using System.Data;
 using System.Data.SQLite;
 using System.Text;
 using log4net;
-using Norravo.DRANENEX.ServiceConfigTool.Crypto;
+using Norravo.DRANENEX.Shared.Common;
 using Norravo.DRANENEX.ServiceConfigTool.Helpers;
 using Norravo.DRANENEX.ServiceConfigTool.Utils.ImportExport;
 

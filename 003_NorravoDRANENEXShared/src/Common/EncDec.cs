@@ -3,9 +3,8 @@ using System.IO;
 using System.Security;
 using System.Security.Cryptography;
 using System.Text;
-using Norravo.DRANENEX.ServiceConfigTool.Helpers;
 
-namespace Norravo.DRANENEX.ServiceConfigTool.Crypto {
+namespace Norravo.DRANENEX.Shared.Common {
 	/// <summary>
 	///     Class that contains methods for crypto a decrypto data
 	/// </summary>
