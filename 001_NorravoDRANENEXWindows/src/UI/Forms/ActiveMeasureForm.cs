@@ -108,6 +108,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
                     RunRequest(RequestAction.RPGetActiveMeasureEntities, () => rpPlugin.RefreshActiveMeasureEntities(reporting, value));
                 }
                 txtName.Text = value.Name ?? string.Empty;
+                // Selecting the measure shows its devices.
                 cbMeasure.SelectedItem = cbMeasure.Items.Cast<Entry>().FirstOrDefault(e => e.Measure != null && value.Measure != null && e.Measure.Id == value.Measure.Id);
                 dtStartDate.Value = value.StartDate;
                 chkExpires.Checked = value.EndDate.HasValue;
@@ -115,7 +116,6 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
                     dtEndDate.Value = value.EndDate.Value;
                 numSampling.Value = Math.Max(numSampling.Minimum, value.Interval);
                 chkIsActive.Checked = value.IsActive;
-                ShowDevices();
             }
         }
 
@@ -232,8 +232,7 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
             btnOk.Enabled = measure != null;
             if (measure != null && mode == ActiveMeasureFormMode.Add)
                 numSampling.Value = Math.Max(numSampling.Minimum, measure.DefaultInterval);
-            if (reporting != null)
-                ShowDevices();
+            ShowDevices();
         }
 
         /// <summary>
