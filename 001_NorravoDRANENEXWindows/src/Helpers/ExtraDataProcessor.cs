@@ -10,8 +10,7 @@ namespace Norravo.DRANENEX.Windows.Helpers
     class ExtraDataProcessor
     {
         /// <summary>
-        /// The Exists checks skip null entries, but the Get methods below do not, so a null entry
-        /// in the array makes the Get methods throw.
+        /// The Exists checks and the Get methods below both skip null entries in the array.
         /// </summary>
         public static bool HostNameExtraDataExists(ProtoRPExtraDataSetType[] extraData)
         {
@@ -39,7 +38,8 @@ namespace Norravo.DRANENEX.Windows.Helpers
 
             foreach (var extraDataSet in extraData)
             {
-                if (extraDataSet.entityTypeId ==
+                if (extraDataSet != null &&
+                    extraDataSet.entityTypeId ==
                         (int)Reporting.EntityTypeId.ReportExtraData_NetworkDeviceName &&
                     extraDataSet.s != null &&
                     idx < extraDataSet.s.Length)
@@ -73,7 +73,8 @@ namespace Norravo.DRANENEX.Windows.Helpers
 
             foreach (var extraDataSet in extraData)
             {
-                if (extraDataSet.entityTypeId ==
+                if (extraDataSet != null &&
+                    extraDataSet.entityTypeId ==
                         (int)Reporting.EntityTypeId.ReportExtraData_NetworkDeviceState &&
                     extraDataSet.s != null &&
                     idx < extraDataSet.s.Length)
@@ -118,7 +119,8 @@ namespace Norravo.DRANENEX.Windows.Helpers
 
             foreach (var extraDataSet in extraData)
             {
-                if (extraDataSet.entityTypeId ==
+                if (extraDataSet != null &&
+                    extraDataSet.entityTypeId ==
                         (int)Reporting.EntityTypeId.ReportExtraData_Group &&
                     extraDataSet.s != null &&
                     idx < extraDataSet.s.Length)
@@ -153,7 +155,8 @@ namespace Norravo.DRANENEX.Windows.Helpers
 
             foreach (var extraDataSet in extraData)
             {
-                if (extraDataSet.entityTypeId ==
+                if (extraDataSet != null &&
+                    extraDataSet.entityTypeId ==
                         (int)Reporting.EntityTypeId.ReportExtraData_Guid &&
                     extraDataSet.s != null &&
                     idx < extraDataSet.s.Length)
@@ -193,7 +196,8 @@ namespace Norravo.DRANENEX.Windows.Helpers
 
             foreach (var extraDataSet in extraData)
             {
-                if (extraDataSet.entityTypeId ==
+                if (extraDataSet != null &&
+                    extraDataSet.entityTypeId ==
                         (int)Reporting.EntityTypeId.ReportExtraData_DiskFreeSpace &&
                     extraDataSet.i != null &&
                     idx < extraDataSet.i.Length)
