@@ -153,6 +153,11 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
         log.Error("Cannot save registry results", ex);
         ControlsHelper.MessageBox(CultureManager.Strings[TRS.GENERAL_CannotSaveFile], Program.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
       }
+      catch (IOException ex)
+      {
+        log.Error("Cannot save registry results", ex);
+        ControlsHelper.MessageBox(CultureManager.Strings[TRS.GENERAL_CannotSaveFile], Program.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+      }
     }
 
     private void gvRegResults_PopupMenuShowing(object sender, PopupMenuShowingEventArgs e)
