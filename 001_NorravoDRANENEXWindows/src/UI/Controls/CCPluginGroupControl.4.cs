@@ -558,11 +558,12 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
         private int FindRuleGroupIndex(Dictionary<int, CCRuleGroupItem> groups, int newGroupId)
         {
             if (groups == null) { return 0; }
-            // Positional lookup with dictionary keys: returns the first position whose group id is
+            // Positional lookup in ascending id order: returns the first position whose group id is
             // not below the new id, or the count when there is none.
-            for (int i = 0; i < groups.Count; i++)
+            List<CCRuleGroupItem> ordered = groups.OrderBy(gi => gi.Key).Select(kvp => kvp.Value).ToList();
+            for (int i = 0; i < ordered.Count; i++)
             {
-                CCRuleGroupItem g = groups[i];
+                CCRuleGroupItem g = ordered[i];
                 if (g == null || g.Id < newGroupId) { continue; }
                 return i;
             }
