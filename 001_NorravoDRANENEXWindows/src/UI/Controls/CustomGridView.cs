@@ -101,12 +101,13 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
         protected override string ViewName { get { return "CustomGridView"; } }
         public int GetRowHeight(int rowHandle)
         {
-            // The row handle is used as an index into the visible row infos; rows that have no
+            // The row info is looked up by handle among the visible rows; rows that have no
             // info fall back to a fixed height of 17.
-            if (base.ViewInfo.RowsInfo[rowHandle] != null)
+            GridRowInfo rowInfo = base.ViewInfo.RowsInfo.FindRow(rowHandle);
+            if (rowInfo != null)
             {
-                Rectangle currentRowBounds = base.ViewInfo.RowsInfo[rowHandle].Bounds;
-                return base.ViewInfo.RowsInfo[rowHandle].Bounds.Height;
+                Rectangle currentRowBounds = rowInfo.Bounds;
+                return rowInfo.Bounds.Height;
             }
             return 17;
         }
@@ -275,6 +276,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
                 if (!IsValidRowHandle(checkedRowHandles[i]))
                 {
                     checkedRowHandles.RemoveAt(i);
+                    checkedList.RemoveAt(i);
                     i--;
                 }
             }
@@ -652,7 +654,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
                 }
             }
             // Clicking anywhere on a group row except its expand button toggles the whole group.
-            if (info.InRow && IsGroupRow(info.RowHandle) && info.HitTest != GridHitTest.RowGroupButton && ((GetRow(info.RowHandle) as ICheckableItem).Disabled == false))
+            if (info.InRow && IsGroupRow(info.RowHandle) && info.HitTest != GridHitTest.RowGroupButton && !IsRowDisabled(info.RowHandle))
             {
                 InvertRowCheckSelection(info.RowHandle);
             }
@@ -685,7 +687,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             Rectangle bounds = info.ButtonBounds;
             // This moves the box past the expand button, plus a 7-pixel gap.
             bounds.Offset(bounds.Width + 8 - 1, 0);
-            DrawCheckBox(e.Graphics, bounds, GetGroupRowCheckSelection(e.RowHandle), (GetRow(e.RowHandle) as ICheckableItem).Disabled);
+            DrawCheckBox(e.Graphics, bounds, GetGroupRowCheckSelection(e.RowHandle), IsRowDisabled(e.RowHandle));
             e.Handled = true;
         }
         private void CustomGridView_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
@@ -696,11 +698,15 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             }
             if (e.Column == checkColumn)
             {
-                // In this drawing the cell shows the item's IsChecked, even in the mode where the
-                // check state is kept in checkedList.
+                // In item-check mode the cell shows the item's IsChecked; otherwise it shows the
+                // check state kept in checkedList.
                 CheckState state = CheckState.Unchecked;
                 ICheckableItem item = (GetRow(e.RowHandle) as ICheckableItem);
-                if (item != null)
+                if (!useItemCheckState)
+                {
+                    state = GetRowCheckSelection(e.RowHandle);
+                }
+                else if (item != null)
                 {
                     if (item.IsChecked)
                     {
@@ -789,8 +795,18 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             {
                 item.IsChecked = check;
             }
-            // Only IsChecked is set here, so in list mode checkedList does not change;
-            // RefreshColumnCheck then rebuilds the lists only in item-check mode.
+            if (!useItemCheckState)
+            {
+                foreach (int rowHandle in GetSelectedRows())
+                {
+                    if (IsDataRow(rowHandle))
+                    {
+                        CheckSelectRow(rowHandle, check, false);
+                    }
+                }
+            }
+            // In list mode checkedList is updated above; RefreshColumnCheck then rebuilds the
+            // lists only in item-check mode.
             RefreshData();
             RefreshColumnCheck();
         }
@@ -839,12 +855,18 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             // or filtered rows are left out.
             for (int i = 0; i < RowCount; i++)
             {
-                if ((GetRow(GetRowHandle(i)) as ICheckableItem).Disabled == false)
+                ICheckableItem item = GetRow(GetRowHandle(i)) as ICheckableItem;
+                if (item != null && item.Disabled == false)
                 {
                     count++;
                 }
             }
             return count;
+        }
+        private bool IsRowDisabled(int rowHandle)
+        {
+            ICheckableItem item = GetRow(rowHandle) as ICheckableItem;
+            return item != null && item.Disabled;
         }
 
         #region EventArgs class
