@@ -254,9 +254,9 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
         });
         if (newGroup == null)
         {
-          // A report group that is no longer present is removed with UnloadGroupNode, while a
-          // replaced one below is removed with UnloadReportGroupNode.
-          UnloadGroupNode(treeListNode);
+          // A report group that is no longer present is removed with UnloadReportGroupNode, as is
+          // a replaced one below.
+          UnloadReportGroupNode(treeListNode);
           continue;
         }
         if (group == newGroup)
