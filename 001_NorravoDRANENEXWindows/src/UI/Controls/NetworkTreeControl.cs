@@ -436,12 +436,14 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
 
             var frm = new ConnectionPropertiesForm();
             frm.Initialize(model, acService, ConnectionPropertiesForm.ActionMode.EditConnection);
-            frm.ShowDialog();
+            var dialogResult = frm.ShowDialog();
 
             // Capture new connection properties
             var currConnectionProperties = frm.ConnectionProperties;
 
             frm.Cleanup();
+
+            if (dialogResult != DialogResult.OK) return;
 
             // Connection was already executed, and new values are different
             if (connected && prevConnectionProperties != null &&
