@@ -47,6 +47,10 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             {
                 //Move to the next item in the list or go to the next group if we're at the last item in a group
                 case Keys.Down:
+                    if (!HasEnabledLink())
+                    {
+                        break;
+                    }
                     // Advances at least once, then keeps going past hidden groups and disabled
                     // links, wrapping from the last group to the first.
                     do
@@ -71,9 +75,10 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
                         }
 
                     } 
-                    // Ends only when a visible group with an enabled link is found; if none
-                    // exists, this never ends.
+                    // Ends only when a visible group with an enabled link is found; one is known
+                    // to exist from the check above.
                     while (!this.Groups[currGroupNumber].Visible || 
+                           currItemNumber < 0 || currItemNumber >= this.Groups[currGroupNumber].ItemLinks.Count ||
                            !this.Groups[currGroupNumber].ItemLinks[currItemNumber].Enabled);
 
                     SelectItemLink(Groups[currGroupNumber], currItemNumber);
@@ -81,6 +86,10 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
 
                 //Move to the previous item in the list or go to the previous group if we're at the first item in a group
                 case Keys.Up:
+                    if (!HasEnabledLink())
+                    {
+                        break;
+                    }
                     // Mirror of the Down case: steps back and wraps from the first group to the
                     // last group's final visible link.
                     do
@@ -97,7 +106,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
                             }
 
                             // In a group with no visible links this becomes -1, and the loop
-                            // condition then indexes ItemLinks with it.
+                            // condition then skips the group.
                             currItemNumber = this.Groups[currGroupNumber].VisibleItemLinks.Count - 1;
                         }
                         else
@@ -105,6 +114,7 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
                             currItemNumber--;
                         }
                     } while (!this.Groups[currGroupNumber].Visible ||   
+                             currItemNumber < 0 || currItemNumber >= this.Groups[currGroupNumber].ItemLinks.Count ||
                              !this.Groups[currGroupNumber].ItemLinks[currItemNumber].Enabled);
 
                     SelectItemLink(Groups[currGroupNumber], currItemNumber);
@@ -133,6 +143,27 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             // Keys are always passed on to the base as well, so Tab still moves focus after the
             // highlight is cleared.
             return base.ProcessDialogKey(keyData);
+        }
+
+        private bool HasEnabledLink()
+        {
+            for (int g = 0; g < this.Groups.Count; g++)
+            {
+                NavBarGroup group = this.Groups[g];
+                if (!group.Visible)
+                {
+                    continue;
+                }
+                int count = Math.Min(group.VisibleItemLinks.Count, group.ItemLinks.Count);
+                for (int i = 0; i < count; i++)
+                {
+                    if (group.ItemLinks[i].Enabled)
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
         }
 
         protected override void OnMouseEnter(EventArgs e)
