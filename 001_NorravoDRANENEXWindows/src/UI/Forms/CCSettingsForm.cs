@@ -184,9 +184,8 @@ namespace Norravo.DRANENEX.Windows.UI.Forms
             network = null;
             Initialize(group.License);
 
-            // This reads group.Settings without a null check, unlike the Load handler, which does
-            // check it.
-            Text = string.Format(CultureManager.Strings[TRS.CC_Settings_FormName_Group], group.Settings.Name);
+            // Like the Load handler, this allows a group whose Settings is not loaded yet.
+            Text = string.Format(CultureManager.Strings[TRS.CC_Settings_FormName_Group], group.Settings != null ? group.Settings.Name : string.Empty);
         }
 
 
