@@ -47,7 +47,7 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Helpers {
         builder.Append(((int)span.TotalDays).ToString() + " days");
       }
 
-      if (builder.Length > 0) {
+      if (builder.Length > 0 && span.Hours > 0) {
         builder.Append(separator);
       }
       if (span.Hours == 1) {
@@ -56,7 +56,7 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Helpers {
       else if (span.Hours > 1) {
         builder.Append(span.Hours.ToString() + " hours");
       }
-      if (builder.Length > 0) {
+      if (builder.Length > 0 && span.Minutes > 0) {
         builder.Append(separator);
       }
       if (span.Minutes == 1) {
@@ -65,7 +65,7 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Helpers {
       else if (span.Minutes > 1) {
         builder.Append(span.Minutes.ToString() + " minutes");
       }
-      if (builder.Length > 0) {
+      if (builder.Length > 0 && span.Seconds > 0) {
         builder.Append(separator);
       }
       if (span.Seconds == 1) {
