@@ -52,10 +52,13 @@ namespace Norravo.DRANENEX.Shared.Utils.BackgroundTasks
                 throw new ArgumentNullException("task");
             }
 
-            gracefullyFinishThread = false;
+            lock (taskQueue)
+            {
+                gracefullyFinishThread = false;
 
-            AddTask(task);
-            CheckTasks();
+                AddTask(task);
+                CheckTasks();
+            }
         }
 
         public void CancelAllAndStartTask(BackgroundTask task)
@@ -127,7 +130,7 @@ namespace Norravo.DRANENEX.Shared.Utils.BackgroundTasks
             {
                 try
                 {
-                    if (gracefullyFinishThread)
+                    if (IsFinishingGracefully())
                     {
                         break;
                     }
@@ -137,7 +140,7 @@ namespace Norravo.DRANENEX.Shared.Utils.BackgroundTasks
                     {
                         workerThreadEvent.WaitOne();
               
-                        if (gracefullyFinishThread)
+                        if (IsFinishingGracefully())
                         {
                             break;
                         }
@@ -206,6 +209,22 @@ namespace Norravo.DRANENEX.Shared.Utils.BackgroundTasks
                         currentTask.FireTaskFinishedEvent(null, e, false);
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Decided under the lock that StartTask holds, so a task added meanwhile either keeps this
+        /// thread running or finds it gone and starts a new one.
+        /// </summary>
+        private bool IsFinishingGracefully()
+        {
+            lock (taskQueue)
+            {
+                if (gracefullyFinishThread)
+                {
+                    workerThread = null;
+                }
+                return gracefullyFinishThread;
             }
         }
 
