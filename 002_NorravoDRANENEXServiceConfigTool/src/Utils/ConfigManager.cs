@@ -79,18 +79,19 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils
 
             // Modes other than SQL Server blank the host, port, user, password and database name.
             // This changes the caller's object, not only the saved file.
+            string portSuffix = string.Empty;
             if (properties.DatabaseMode != DatabaseMode.SQLServer)
             {
                 properties.Host = properties.Port = properties.User = properties.Password = properties.DatabaseName = string.Empty; // if sqlite, these are not needed
             }
             else if (!string.IsNullOrEmpty(properties.Port))
             {
-                // Host is rewritten on the passed object as "host,port". For example, "srv" and
+                // The saved host is written as "host,port". For example, "srv" and
                 // "1433" become "srv,1433".
-                properties.Host += "," + properties.Port;
+                portSuffix = "," + properties.Port;
             }
 
-            string host = properties.Host;
+            string host = properties.Host + portSuffix;
 
             // shared memory network protocol
             if (properties.NetworkProtocol == NetworkProtocolMode.SharedMemory)
@@ -199,8 +200,8 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils
         /// </summary>
         public static ConfigToolError CreateConfigFile(ConnectionProperties properties)
         {
-            // Host is written as given. The port, "lpc:" and "@" encoding that
-            // SaveConnectionProperties adds is not applied here.
+            // Host is written with the same port, "lpc:" and "@" encoding that
+            // SaveConnectionProperties adds.
             if (string.IsNullOrEmpty(ConfigPath))
             {
                 throw new ArgumentNullException("config path");
@@ -227,7 +228,16 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils
                 // In other modes the four elements are written empty.
                 if (properties.DatabaseMode == DatabaseMode.SQLServer)
                 {
-                    dbHost.InnerText = properties.Host;
+                    string host = properties.Host;
+                    if (!string.IsNullOrEmpty(properties.Port))
+                    {
+                        host += "," + properties.Port;
+                    }
+                    if (properties.NetworkProtocol == NetworkProtocolMode.SharedMemory)
+                    {
+                        host = "lpc:" + host;
+                    }
+                    dbHost.InnerText = host + "@";
                     dbDatabase.InnerText = properties.DatabaseName;
                     dbUser.InnerText = properties.User;
                     dbPassword.InnerText = properties.Password;

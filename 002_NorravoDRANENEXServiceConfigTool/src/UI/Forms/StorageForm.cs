@@ -126,8 +126,8 @@ namespace Norravo.DRANENEX.ServiceConfigTool.UI.Forms
 
 			ConfigToolError error;
 
-			// Save methods rewrite the object they get (host becomes "host,port", SQLite blanks the
-			// fields), so every call gets its own fresh copy.
+			// Saving SQLite blanks the fields of the object it gets, so every call gets its own
+			// fresh copy.
 			if (!this.configExists)
 			{
 				ConnectionProperties createProps = this.GetProperties();
