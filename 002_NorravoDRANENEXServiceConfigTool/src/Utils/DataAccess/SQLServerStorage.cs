@@ -260,14 +260,16 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils.DataAccess
         /// <param name="parameters"></param>
         public void ExecuteNonQuery(string query, params SqlParameter[] parameters)
         {
-            SqlConnection connection = CreateConnection();
-            SqlCommand command = CreateCommand(connection, query);
-            if (parameters != null)
+            using (SqlConnection connection = CreateConnection())
+            using (SqlCommand command = CreateCommand(connection, query))
             {
-                command.Parameters.AddRange(parameters);
+                if (parameters != null)
+                {
+                    command.Parameters.AddRange(parameters);
+                }
+                command.ExecuteNonQuery();
+                connection.Close();
             }
-            command.ExecuteNonQuery();
-            connection.Close();
         }
 
         /// <summary>
@@ -278,18 +280,20 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils.DataAccess
         /// <returns></returns>
         public DataTable ExecuteQuery(string query, params SqlParameter[] parameters)
         {
-            SqlConnection connection = CreateConnection();
-            SqlCommand command = CreateCommand(connection, query);
-            if (parameters != null)
+            using (SqlConnection connection = CreateConnection())
+            using (SqlCommand command = CreateCommand(connection, query))
             {
-                command.Parameters.AddRange(parameters);
+                if (parameters != null)
+                {
+                    command.Parameters.AddRange(parameters);
+                }
+                SqlDataAdapter da = new SqlDataAdapter();
+                da.SelectCommand = command;
+                DataTable dt = new DataTable();
+                da.Fill(dt);
+                connection.Close();
+                return dt;
             }
-            SqlDataAdapter da = new SqlDataAdapter();
-            da.SelectCommand = command;
-            DataTable dt = new DataTable();
-            da.Fill(dt);
-            connection.Close();
-            return dt;
         }
         #endregion //private impl
         #region IImportExport implementation
