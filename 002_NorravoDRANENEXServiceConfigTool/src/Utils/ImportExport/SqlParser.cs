@@ -292,14 +292,15 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils.ImportExport
                                 // The default expression is the text between "default" and "for",
                                 // with its outer parentheses removed; "DEFAULT ((0)) FOR Col"
                                 // yields "DEFAULT 0".
-                                string defaultValue = queries.Substring(index, queries.IndexOf("for", StringComparison.InvariantCultureIgnoreCase) - index);
+                                string defaultValue = queries.Substring(index, queries.IndexOf("for", index, StringComparison.InvariantCultureIgnoreCase) - index);
                                 defaultValue = Regex.Replace(defaultValue, @"\(+(\S+)\)+", "$1", RegexOptions.IgnoreCase);
                                 defaultValue = Regex.Replace(defaultValue, @"(\S+)\)+", "$1", RegexOptions.IgnoreCase);
 
                                 // The offset of 4 skips "for" plus one space, so the remainder is
                                 // the column name.
-                                string defaultForColumn = queries.Substring(queries.IndexOf("for", StringComparison.InvariantCultureIgnoreCase) + 4);
-                                index = result.IndexOf(defaultForColumn, StringComparison.InvariantCultureIgnoreCase);
+                                string defaultForColumn = queries.Substring(queries.IndexOf("for", index, StringComparison.InvariantCultureIgnoreCase) + 4).Trim();
+                                Match columnMatch = Regex.Match(result, @"\b" + Regex.Escape(defaultForColumn) + @"\b", RegexOptions.IgnoreCase);
+                                index = columnMatch.Success ? columnMatch.Index : -1;
                                 if (index > 0)
                                 {
                                     string constraintType = result.Substring(index + defaultForColumn.Length);
@@ -311,9 +312,9 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils.ImportExport
 
                                         // The token after the column name, usually its type, is
                                         // moved so that the column reads "Col type DEFAULT value".
-                                        result = Regex.Replace(result, defaultForColumn + @"\s*" + constraintType, defaultForColumn, RegexOptions.IgnoreCase);
+                                        result = Regex.Replace(result, @"\b" + Regex.Escape(defaultForColumn) + @"\s*" + Regex.Escape(constraintType), defaultForColumn, RegexOptions.IgnoreCase);
 
-                                        result = Regex.Replace(result, defaultForColumn, defaultForColumn + " " + constraintType + " " + defaultValue, RegexOptions.IgnoreCase);
+                                        result = Regex.Replace(result, @"\b" + Regex.Escape(defaultForColumn) + @"\b", defaultForColumn + " " + constraintType + " " + defaultValue, RegexOptions.IgnoreCase);
                                     }
                                 }
                             }
@@ -422,11 +423,11 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils.ImportExport
                             // script only loads where the target reads that format.
                             stBuilder.Append("CAST('" + dataRow[i1] + "' as DateTime)");
                         }
-                        else if (headers[i].Equals(SQLiteHeader) && dataRow[i1] is DateTime)
+                        else if (!headers[i].Equals(MSSQLHeader) && dataRow[i1] is DateTime)
                         {
                             stBuilder.Append("'" + dataRow[i1] + "'");
                         }
-                        else if (dataRow[i1] is Decimal)
+                        else if (dataRow[i1] is Decimal || dataRow[i1] is Double || dataRow[i1] is Single)
                         {
                             // Decimal text is made culture neutral by turning a comma separator
                             // into a dot; for example "12,5" becomes "12.5".
