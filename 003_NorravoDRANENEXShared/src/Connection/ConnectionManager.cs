@@ -250,7 +250,15 @@ namespace Norravo.DRANENEX.Shared.Connection
         {
             Stream outputStream = CreateWriteStream(input);
 
-            return InternalSendStream(outputStream) + InternalSendText("\n");
+            sendSemaphore.WaitOne();
+            try
+            {
+                return InternalSendStream(outputStream) + InternalSendText("\n");
+            }
+            finally
+            {
+                sendSemaphore.Release();
+            }
         }
 
         public int Send(byte[] buffer, int offset, int count)
