@@ -147,8 +147,16 @@ namespace Norravo.DRANENEX.Shared.Connection
                         {
                             if (isHandshake)
                             {
-                                var base64Bytes = Convert.FromBase64String(
-                                    Encoding.ASCII.GetString(memoryStream.ToArray()));
+                                byte[] base64Bytes;
+                                try
+                                {
+                                    base64Bytes = Convert.FromBase64String(
+                                        Encoding.ASCII.GetString(memoryStream.ToArray()));
+                                }
+                                catch (FormatException)
+                                {
+                                    base64Bytes = null;
+                                }
                                 this.handshakeResponse = base64Bytes;
                                 this.handshakeEvent.Set();
                             }
@@ -325,7 +333,9 @@ namespace Norravo.DRANENEX.Shared.Connection
         /// <returns>The bytes sent</returns>
         public int Send(byte[] buffer, int offset, int count)
         {
-            string encrypted = Convert.ToBase64String(this.cryptoManager.AESEncrypt(buffer));
+            byte[] data = new byte[count];
+            Buffer.BlockCopy(buffer, offset, data, 0, count);
+            string encrypted = Convert.ToBase64String(this.cryptoManager.AESEncrypt(data));
             encrypted += "\n";
             return this.InternalSendText(encrypted);
         }
