@@ -95,7 +95,7 @@ namespace Norravo.DRANENEX.Shared.Connection
             {
                 if (this.IsConnected)
                 {
-                    EndPoint endPoint = this.socket.LocalEndPoint;
+                    EndPoint endPoint = this.socket.RemoteEndPoint;
                     if (endPoint is IPEndPoint)
                     {
                         return (endPoint as IPEndPoint).Address.ToString();
@@ -309,6 +309,11 @@ namespace Norravo.DRANENEX.Shared.Connection
 
                         state.Socket.BeginReceive(state.ReceiveBuffer, 0, state.ReceiveBuffer.Length, SocketFlags.None,
                             new AsyncCallback(ReceiveCallback), state);
+                    }
+                    else if (state.Socket != null && state.Socket == this.socket)
+                    {
+                        // Remote side closed the connection
+                        this.Close();
                     }
                 }
                 catch (SocketException)
