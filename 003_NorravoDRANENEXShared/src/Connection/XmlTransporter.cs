@@ -217,7 +217,7 @@ namespace Norravo.DRANENEX.Shared.Connection
                         {
                             this.sendSemaphore.WaitOne();
                             stream.Position = 3;
-                            e.OutputData = stream.ToArray();
+                            e.OutputData = stream.ToArray().Skip((int)stream.Position).ToArray();
                         }
                         catch (Exception ex)
                         {
