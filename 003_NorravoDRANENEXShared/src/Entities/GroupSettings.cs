@@ -66,15 +66,15 @@ namespace Norravo.DRANENEX.Shared.Entities
 
 		/// <summary>
 		/// Falls back to identity hashing when Guid is null, which agrees with Equals returning
-		/// false. Guid.GetHashCode is case-sensitive, so Guids that differ only in case compare
-		/// equal but may hash differently.
+		/// false. The Guid is hashed ignoring case, so Guids that differ only in case compare
+		/// equal and hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
 			if (Guid == null)
 				return base.GetHashCode();
 
-			return Guid.GetHashCode();
+			return StringComparer.CurrentCultureIgnoreCase.GetHashCode(Guid);
 		}
 	}
 }
