@@ -824,8 +824,12 @@ namespace Norravo.DRANENEX.Shared.Entities
             }
             else
             {
-                // A null group array from the agent throws here; the first branch guards it, this
-                // one does not.
+                // A null group array from the agent means no groups, so the loaded ones go.
+                if (newRules.group == null)
+                {
+                    oldRules.Groups.Clear();
+                    return;
+                }
                 foreach (ProtoZalreTraRuleGroupType newGroup in newRules.group)
                 {
                     CCRuleGroup group = oldRules.Groups.Find(delegate(CCRuleGroup g)
@@ -872,6 +876,11 @@ namespace Norravo.DRANENEX.Shared.Entities
             }
             else
             {
+                if (newRules.group == null)
+                {
+                    oldRules.Groups.Clear();
+                    return;
+                }
                 foreach (ProtoZalreTraRuleGroupType newGroup in newRules.group)
                 {
                     CCRuleGroup group = oldRules.Groups.Find(delegate(CCRuleGroup g)
@@ -918,6 +927,11 @@ namespace Norravo.DRANENEX.Shared.Entities
             }
             else
             {
+                if (newRules.group == null)
+                {
+                    oldRules.Groups.Clear();
+                    return;
+                }
                 foreach (ProtoZalreTraRuleGroupType newGroup in newRules.group)
                 {
                     CCRuleGroup group = oldRules.Groups.Find(delegate(CCRuleGroup g)
