@@ -802,12 +802,12 @@ namespace Norravo.DRANENEX.Shared.Entities
         }
 
         /// <summary>
-        /// Hashes the Guid case-sensitively while Equals ignores case, so equal hosts whose Guids
-        /// differ only in case can hash differently.
+        /// Hashes the Guid case-insensitively, as Equals compares it, so equal hosts whose Guids
+        /// differ only in case hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            if (this.Settings != null && this.Settings.Guid != null) return this.Settings.Guid.GetHashCode();
+            if (this.Settings != null && this.Settings.Guid != null) return StringComparer.OrdinalIgnoreCase.GetHashCode(this.Settings.Guid);
             return base.GetHashCode();
         }
     }
