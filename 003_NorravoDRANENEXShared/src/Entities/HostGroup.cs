@@ -980,6 +980,12 @@ namespace Norravo.DRANENEX.Shared.Entities
                 return;
             }
 
+            if (newRules.group == null)
+            {
+                oldRules.Groups.Clear();
+                return;
+            }
+
             foreach(var newGroup in newRules.group)
             {
                 // Groups are matched by name with ordinal, case-sensitive comparison. A group
@@ -1035,6 +1041,12 @@ namespace Norravo.DRANENEX.Shared.Entities
                 return;
             }
 
+            if (newRules.group == null)
+            {
+                oldRules.Groups.Clear();
+                return;
+            }
+
             foreach (var newGroup in newRules.group)
             {
                 var oldGroup = oldRules.Groups.Find(g => String.CompareOrdinal(newGroup.name, g.Name) == 0);
@@ -1077,6 +1089,12 @@ namespace Norravo.DRANENEX.Shared.Entities
                     }
                 }
 
+                return;
+            }
+
+            if (newRules.group == null)
+            {
+                oldRules.Groups.Clear();
                 return;
             }
 
@@ -1267,14 +1285,14 @@ namespace Norravo.DRANENEX.Shared.Entities
         }
 
         /// <summary>
-        /// The hash uses the guid's case-sensitive hash code, while Equals ignores case. Groups
-        /// whose guids differ only in case compare equal but can hash differently.
+        /// The hash ignores the guid's case, as Equals does, so groups whose guids differ only in
+        /// case hash alike.
         /// </summary>
         public override int GetHashCode()
         {
             if (Settings != null && Settings.Guid != null)
             {
-                return Settings.Guid.GetHashCode();
+                return StringComparer.OrdinalIgnoreCase.GetHashCode(Settings.Guid);
             }
             return base.GetHashCode();
         }
