@@ -112,9 +112,8 @@ namespace Norravo.DRANENEX.Shared.Entities
 
 		public override int GetHashCode()
 		{
-			// Hashes the Guid case-sensitively, so Guids differing only in case compare equal yet
-			// may hash apart in dictionaries.
-			return Guid == null ? base.GetHashCode() : Guid.GetHashCode();
+			// Hashes the Guid ignoring case, matching the comparison used by Equals.
+			return Guid == null ? base.GetHashCode() : StringComparer.CurrentCultureIgnoreCase.GetHashCode(Guid);
 		}
 	}
 }
