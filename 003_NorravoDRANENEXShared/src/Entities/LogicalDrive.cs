@@ -127,7 +127,7 @@ namespace Norravo.DRANENEX.Shared.Entities
 
 		public override int GetHashCode()
 		{
-			return Guid != null ? Guid.GetHashCode() : base.GetHashCode();
+			return Guid != null ? StringComparer.CurrentCultureIgnoreCase.GetHashCode(Guid) : base.GetHashCode();
 		}
 
 		/// <summary>
