@@ -406,12 +406,11 @@ namespace Norravo.DRANENEX.Shared.Entities
 
         private void FireGetHistoricalReportsFinished(ErrorCode error, Boolean preselectLatestHistoricalReport)
         {
-            // The error code is not placed on the event arguments, so ReturnErrorCode stays at its
-            // default.
+            // The error code is placed on the event arguments so handlers can see a failure.
             if (this.GetHistoricalReportsFinished != null)
             {
                 this.GetHistoricalReportsFinished(this, 
-                    new PredefinedReportEventArgs(this) { PreselectLatestHistoricalReport = preselectLatestHistoricalReport });
+                    new PredefinedReportEventArgs(this, error) { PreselectLatestHistoricalReport = preselectLatestHistoricalReport });
             }
         }
 
@@ -499,9 +498,8 @@ namespace Norravo.DRANENEX.Shared.Entities
 
         public override int GetHashCode()
         {
-            // The hash uses the case-sensitive string hash, so two ids that differ only in case
-            // are equal but may hash differently; GetHashCode also throws when Id is null.
-            return this.Id.GetHashCode();
+            // The hash ignores case to match Equals; GetHashCode also throws when Id is null.
+            return StringComparer.OrdinalIgnoreCase.GetHashCode(this.Id);
         }
     }
 }
