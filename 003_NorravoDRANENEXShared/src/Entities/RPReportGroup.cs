@@ -372,9 +372,9 @@ namespace Norravo.DRANENEX.Shared.Entities
 
             #endregion
 
-            // groups is not created on demand here, so this throws when no child has been added
-            // yet. Matching uses Guid equality, ignoring case.
-            if (groups.Exists(g => (group.Equals(g))))
+            // groups is not created on demand here, so nothing happens when no child has been
+            // added yet. Matching uses Guid equality, ignoring case.
+            if (groups != null && groups.Exists(g => (group.Equals(g))))
             {
                 this.groups.RemoveAll(g => (group.Equals(g)));
                 if (fireEvent)
@@ -459,8 +459,11 @@ namespace Norravo.DRANENEX.Shared.Entities
 
             #endregion
 
-            // Throws if no report was ever added. The event fires even when nothing matched.
-            this.reports.RemoveAll(r => (report.Equals(r)));
+            // Nothing is removed if no report was ever added. The event fires even when nothing matched.
+            if (this.reports != null)
+            {
+                this.reports.RemoveAll(r => (report.Equals(r)));
+            }
 
             if (fireEvent)
             {
@@ -626,9 +629,9 @@ namespace Norravo.DRANENEX.Shared.Entities
         {
             if (this.Settings != null && this.Settings.Guid != null)
             {
-                // The hash is case-sensitive while Equals ignores case, so Guids that differ only
-                // in case may land in different hash buckets.
-                return this.Settings.Guid.GetHashCode();
+                // The hash ignores case, as Equals does, so Guids that differ only in case land
+                // in the same hash bucket.
+                return StringComparer.OrdinalIgnoreCase.GetHashCode(this.Settings.Guid);
             }
 
             return base.GetHashCode();
