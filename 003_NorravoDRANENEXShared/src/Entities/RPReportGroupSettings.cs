@@ -59,9 +59,9 @@ namespace Norravo.DRANENEX.Shared.Entities
 
         public override int GetHashCode()
         {
-            // string.GetHashCode is case-sensitive, so two objects that differ only in Guid case
-            // are equal but may hash differently.
-            return this.Guid == null ? base.GetHashCode() : this.Guid.GetHashCode();
+            // The hash ignores case in the same way as Equals, so two objects that differ only in Guid case
+            // are equal and hash the same.
+            return this.Guid == null ? base.GetHashCode() : StringComparer.CurrentCultureIgnoreCase.GetHashCode(this.Guid);
         }
     }
 }
