@@ -167,9 +167,8 @@ namespace Norravo.DRANENEX.Shared.Entities
                 RPEntityType ccRuleResultValueSizeEntityType = new RPEntityType { Id = (int)EntityTypeId.RuleResultTotalSize, Name = "CC Rule Result Total Size", Parent = ccRuleResultEntityType, ValueType = RPEntityValueType.Long };
                 ccRuleResultEntityType.AddEntityType(ccRuleResultValueSizeEntityType);
 
-                // This type shares its display name with the total size type, so a search by that
-                // name always returns the total size type, which comes first.
-                RPEntityType ccRuleResultValueCountEntityType = new RPEntityType { Id = (int)EntityTypeId.RuleResultTotalFiles, Name = "CC Rule Result Total Size", Parent = ccRuleResultEntityType, ValueType = RPEntityValueType.Long };
+                // This type counts the files found by the rule result.
+                RPEntityType ccRuleResultValueCountEntityType = new RPEntityType { Id = (int)EntityTypeId.RuleResultTotalFiles, Name = "CC Rule Result Total Files", Parent = ccRuleResultEntityType, ValueType = RPEntityValueType.Long };
                 ccRuleResultEntityType.AddEntityType(ccRuleResultValueCountEntityType);
             }
 
@@ -682,8 +681,8 @@ namespace Norravo.DRANENEX.Shared.Entities
         }
 
         /// <summary>
-        /// Adds the measure only when its id is new; an existing entry with the same id is kept
-        /// unchanged, yet the change event is raised either way.
+        /// Adds the measure when its id is new, otherwise replaces the existing entry with the same
+        /// id; the change event is raised either way.
         /// </summary>
         public void AddOrUpdateActiveMeasure(RPActiveMeasure measure)
         {
@@ -692,6 +691,8 @@ namespace Norravo.DRANENEX.Shared.Entities
                 RPActiveMeasure currentMeasure = activeMeasures.FirstOrDefault<RPActiveMeasure>(am => am.Id == measure.Id);
                 if (currentMeasure == null)
                     activeMeasures.Add(measure);
+                else
+                    activeMeasures[activeMeasures.FindIndex(am => am.Id == measure.Id)] = measure;
             }
 
             FireActiveMeasuresChangedEvent();
