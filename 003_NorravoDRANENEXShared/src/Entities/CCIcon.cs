@@ -71,6 +71,10 @@ namespace Norravo.DRANENEX.Shared.Entities
             // leaves no icon.
             icon = null;
           }
+          catch (FormatException)
+          {
+            icon = null;
+          }
         }
 
         return icon;

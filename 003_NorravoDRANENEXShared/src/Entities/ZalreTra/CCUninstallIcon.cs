@@ -44,6 +44,10 @@ namespace Norravo.DRANENEX.Shared.Entities.ZalreTra
           {
             icon = null;
           }
+          catch (FormatException)
+          {
+            icon = null;
+          }
         }
         return icon;
       }
