@@ -718,7 +718,7 @@ namespace Norravo.DRANENEX.Shared.Plugins
                                         }
                                     }
 
-                                    return RefreshCCAppRuleResults(host, ids.ToArray(), CCHostState.CleanerAnalysisComplete, CCHostState.CleanerAnalysisFailed);
+                                    return RefreshCCAppRuleResults(host, ids.ToArray(), finalStateOk, finalStateBad);
                                 }
                             }
 
@@ -846,9 +846,9 @@ namespace Norravo.DRANENEX.Shared.Plugins
                 requestId = new RequestIdType(request.requests[0].id);
                 LongTaskManager.Instance.StartTask(requestId);
                 host.FireOperationStartedEvent(RequestAction.CCRetrieveHostRegistryResults);
-                // The progress state is set on the cleaner state, while the final state in finally
-                // is set on the registry state.
-                host.UpdateCZalreTraHostState(CCHostState.CleanerRetrievingResults, ErrorCode.NoError, 0);
+                // The progress state and the final state in finally are both set on the registry
+                // state.
+                host.UpdateCCRegistryHostState(CCHostState.RegistryAnalysing, ErrorCode.NoError, 0);
 
                 request = host.Group.Network.AdministratorModel.ACCommunicator.InvokeRequest2(request);
 
