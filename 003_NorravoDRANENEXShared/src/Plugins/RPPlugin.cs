@@ -1070,8 +1070,12 @@ namespace Norravo.DRANENEX.Shared.Plugins
                 {
                     if ((response.Error == ErrorCode.NoError) || (response.Error == ErrorCode.EmptyDataSetReturned))
                     {
-                        List<RPHistoricalReport> hrs = new List<RPHistoricalReport>(response.reportingSettings.historicalReportsData.Select(
-                            hr => new RPHistoricalReport(hr)));
+                        List<RPHistoricalReport> hrs = new List<RPHistoricalReport>();
+                        if (response.reportingSettings.historicalReportsData != null)
+                        {
+                            hrs.AddRange(response.reportingSettings.historicalReportsData.Select(
+                                hr => new RPHistoricalReport(hr)));
+                        }
                         RPHistoricalReportSorter comparer = new RPHistoricalReportSorter();
                         comparer.sortOrder = System.Windows.Forms.SortOrder.Descending;
                         hrs.Sort(comparer);
