@@ -80,10 +80,12 @@ namespace Norravo.DRANENEX.Shared.Plugins
                 {
                     // The remote side did not start the scan, so the registered task is removed
                     // here because no completion will arrive for it.
+                    host.FireOperationFinishedEvent(RequestAction.SPScanHost, requestId);
                     LongTaskManager.Instance.EndTask(requestId);
                     return response.Error;
                 }
             }
+            host.FireOperationFinishedEvent(RequestAction.SPScanHost, requestId);
             LongTaskManager.Instance.EndTask(requestId);
             return ErrorCode.InvalidResponse;
         }
@@ -108,9 +110,9 @@ namespace Norravo.DRANENEX.Shared.Plugins
                             {
                                 lock (retrievalsLock)
                                 {
-                                    // Clearing drops every other host's entries too, so only the
-                                    // most recently scanned host is tracked for the final state.
-                                    retrievals.Clear();
+                                    // Only this host's previous entries are replaced; other hosts
+                                    // stay tracked for their final state.
+                                    retrievals.Remove(host);
                                     // All ten actions are marked outstanding before any is
                                     // started, so the final state cannot be decided while some are
                                     // still unstarted.
@@ -127,8 +129,8 @@ namespace Norravo.DRANENEX.Shared.Plugins
                                     retrievals[host][RequestAction.SPGetHostPeripheralsInfo] = ErrorCode.OperationStarted;
                                 }
                                 // Each retrieval starts only if the previous one started; after
-                                // the first failure the rest keep OperationStarted and the
-                                // analysis never reaches a final state through EndAction.
+                                // the first failure the unstarted ones are marked with its error
+                                // below.
                                 ErrorCode retVal = StartGetHostAudioInfo(host);
                                 if (retVal == ErrorCode.OperationStarted)
                                 {
@@ -165,6 +167,28 @@ namespace Norravo.DRANENEX.Shared.Plugins
                                 if (retVal == ErrorCode.OperationStarted)
                                 {
                                     retVal = StartGetHostPeripheralsInfo(host);
+                                }
+                                if (retVal != ErrorCode.OperationStarted)
+                                {
+                                    bool finished = false;
+                                    lock (retrievalsLock)
+                                    {
+                                        if (retrievals.ContainsKey(host))
+                                        {
+                                            foreach (RequestAction pending in retrievals[host].Keys.ToList())
+                                            {
+                                                if (retrievals[host][pending] == ErrorCode.OperationStarted && !ExistsHostOperation(host, pending))
+                                                {
+                                                    retrievals[host][pending] = retVal;
+                                                }
+                                            }
+                                            finished = !retrievals[host].ContainsValue(ErrorCode.OperationStarted);
+                                        }
+                                    }
+                                    if (finished)
+                                    {
+                                        host.UpdateSPCHostState(SPCHostState.AnalysiFailed);
+                                    }
                                 }
                                 allSuccess = true;
                                 return retVal;
@@ -284,11 +308,13 @@ namespace Norravo.DRANENEX.Shared.Plugins
                 }
                 else
                 {
+                    host.FireOperationFinishedEvent(action, requestId);
                     LongTaskManager.Instance.EndTask(requestId);
                     return response.Error;
                 }
             }
 
+            host.FireOperationFinishedEvent(action, requestId);
             LongTaskManager.Instance.EndTask(requestId);
             return ErrorCode.InvalidResponse;
         }
@@ -310,8 +336,8 @@ namespace Norravo.DRANENEX.Shared.Plugins
                         {
                             lock (retrievalsLock)
                             {
-                                // The host may be missing if a later scan of another host cleared
-                                // the table; its result is then not recorded.
+                                // The host may be missing if the retrieval was started outside a
+                                // scan; its result is then not recorded.
                                 if (retrievals.ContainsKey(host))
                                 {
                                     retrievals[host][action] = response.Error;
