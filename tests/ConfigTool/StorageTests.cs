@@ -1,4 +1,6 @@
+using System.Data;
 using System.IO;
+using System.Linq;
 using Norravo.DRANENEX.ServiceConfigTool.UI.Forms;
 using Norravo.DRANENEX.ServiceConfigTool.Utils;
 using Norravo.DRANENEX.ServiceConfigTool.Utils.DataAccess;
@@ -56,9 +58,13 @@ namespace Norravo.DRANENEX.Tests.ConfigTool
                     DatabaseMode.SQLServer, AuthenticationMode.SQLServerAuthentication, NetworkProtocolMode.TcpIp);
                 Assert.Equal(ConfigToolError.NoError, ConfigManager.CreateConfigFile(created));
                 Assert.Equal("dbserver", ConfigManager.GetConnectionProperties().Host);
+                created.Port = "1433";
+                Assert.Equal(ConfigToolError.NoError, ConfigManager.CreateConfigFile(created));
+                Assert.Equal("1433", ConfigManager.GetConnectionProperties().Port);
 
                 ConnectionProperties saved = new ConnectionProperties("dbserver", "1433", "ACModel", "", "",
                     DatabaseMode.SQLServer, AuthenticationMode.WindowsAuthentication, NetworkProtocolMode.SharedMemory);
+                Assert.Equal(ConfigToolError.NoError, ConfigManager.SaveConnectionProperties(saved));
                 Assert.Equal(ConfigToolError.NoError, ConfigManager.SaveConnectionProperties(saved));
                 ConnectionProperties read = ConfigManager.GetConnectionProperties();
                 Assert.Equal("dbserver", read.Host);
@@ -78,7 +84,8 @@ namespace Norravo.DRANENEX.Tests.ConfigTool
             {
                 string script = Path.Combine(folder, "DRANENEX_Database.sql");
                 Use(Path.Combine(folder, "first"));
-                Execute(Tables + "CREATE VIEW SettingsView AS SELECT Name, Value FROM Settings;");
+                Execute(Tables + "CREATE VIEW SettingsView AS SELECT Name, Value FROM Settings;"
+                    + "CREATE TABLE Log (Time DATETIME, Load DOUBLE); INSERT INTO Log VALUES ('2026-12-14 09:30:00', 0.5);");
                 DataStorageManager.SavePort("7321");
                 Assert.Equal(ConfigToolError.ExportSuccesful, DataStorageManager.ExportDatabase(script));
 
@@ -86,6 +93,7 @@ namespace Norravo.DRANENEX.Tests.ConfigTool
                 Assert.Equal(ConfigToolError.ImportSuccesful, DataStorageManager.ImportDatabase(script));
                 Assert.Equal("7321", DataStorageManager.GetPort());
                 Assert.Equal(1, Storage().ExecuteQuery("SELECT * FROM sqlite_master WHERE type = 'view' AND name = 'SettingsView';").Rows.Count);
+                Assert.Equal(0.5, Storage().ExecuteQuery("SELECT Load FROM Log;").Rows.Cast<DataRow>().Single()[0]);
                 Assert.Equal(ConfigToolError.NoError, Storage().CheckTablesExists());
             }
             finally

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using Norravo.DRANENEX.Shared;
@@ -135,6 +137,30 @@ namespace Norravo.DRANENEX.Tests.Shared
 
             Assert.NotEqual(seed, encrypted);
             Assert.Equal(seed, crypto.RSADecrypt(encrypted));
+        }
+
+        [Fact]
+        public void AConnectionThatTheServiceClosesIsSeenClosed()
+        {
+            var listener = new TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                var connection = new TcpConnection(new IPEndPoint(System.Net.IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port));
+                var closed = new ManualResetEvent(false);
+                connection.Connect();
+                connection.StateChanged += (sender, e) => closed.Set();
+                connection.BeginReceive();
+
+                listener.AcceptTcpClient().Close();
+
+                Assert.True(closed.WaitOne(5000));
+                Assert.False(connection.IsConnected);
+            }
+            finally
+            {
+                listener.Stop();
+            }
         }
 
         [Fact]
