@@ -106,7 +106,6 @@ namespace Norravo.DRANENEX.Windows.UI.Controls
             GridRowInfo rowInfo = base.ViewInfo.RowsInfo.FindRow(rowHandle);
             if (rowInfo != null)
             {
-                Rectangle currentRowBounds = rowInfo.Bounds;
                 return rowInfo.Bounds.Height;
             }
             return 17;
