@@ -5,6 +5,7 @@ using Norravo.DRANENEX.Shared.Entities;
 using Norravo.DRANENEX.Shared.Interfaces;
 using Norravo.DRANENEX.Shared.Plugins;
 using Norravo.DRANENEX.Tests.Service;
+using Norravo.DRANENEX.Windows.Helpers;
 using Norravo.DRANENEX.Windows.UI.Controls;
 using Norravo.DRANENEX.Windows.UI.Forms;
 using Xunit;
@@ -93,6 +94,23 @@ namespace Norravo.DRANENEX.Tests.Console
                     view.Cleanup();
                 }
             }
+        }
+
+        [Fact]
+        public void ACrossTableWithoutADataOrderHidesNoColumnWhenTheGroupColumnIsAdded()
+        {
+            ProtoRPResultsType data = new ProtoRPResultsType
+            {
+                xLabels = new ProtoRPDataSetType { type = ProtoRPDataSetTypeType.@string, s = new[] { new ProtoRPDataSetTypeS { Value = "PC-01" } } },
+                yLabels = new ProtoRPDataSetType { type = ProtoRPDataSetTypeType.@string, s = new[] { new ProtoRPDataSetTypeS { Value = "Windows 10" } } },
+                values = new ProtoRPDataSetType { type = ProtoRPDataSetTypeType.integer, i = new[] { new ProtoRPDataSetTypeI { Value = 1 } } },
+                xLabelsExtraData = new[] { new ProtoRPExtraDataSetType { entityTypeId = (int)Reporting.EntityTypeId.ReportExtraData_Group, s = new[] { new ProtoRPExtraDataSetTypeS { Value = "Office" } } } }
+            };
+
+            GridDataSet table = ReportsDataFormatter.CreateGridCrossChartDataSeries(new RPChartResults { Data = data, Measure = new RPMeasure { Name = "Hosts" } });
+
+            Assert.Equal(3, table.Columns.Count);
+            Assert.All(table.Columns, column => Assert.True(((GridColumnTag)column.Tag).VisibleIndex >= 0));
         }
 
         [Fact]

@@ -59,6 +59,29 @@ namespace Norravo.DRANENEX.Tests.Service
             }
         }
 
+        [Fact]
+        public void AHistoricalReportThatTheServiceRefusesFinishesWithItsError()
+        {
+            using (StandInService service = new StandInService())
+            {
+                RPPlugin plugin = StandInService.Plugin<RPPlugin>();
+                RPPredefinedReport report = AddReport(service, plugin, "Hosts per OS");
+                RPHistoricalReport run = new RPHistoricalReport { Id = 404, PredefinedReport = report };
+                ErrorCode error = ErrorCode.NoError;
+                using (ManualResetEventSlim finished = new ManualResetEventSlim())
+                {
+                    run.GetHistoricalDataFinished += (sender, e) =>
+                    {
+                        error = e.ReturnErrorCode;
+                        finished.Set();
+                    };
+                    Assert.Equal(ErrorCode.OperationStarted, plugin.StartGetHistoricalReport(report, run, 5, "OS", 0, null));
+                    Assert.True(finished.Wait(TimeSpan.FromSeconds(20)));
+                }
+                Assert.Equal(ErrorCode.Unknown, error);
+            }
+        }
+
         private static ProtoHostType Host(string name)
         {
             return new ProtoHostType

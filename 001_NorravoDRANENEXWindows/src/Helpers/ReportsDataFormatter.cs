@@ -1154,13 +1154,13 @@ namespace Norravo.DRANENEX.Windows.Helpers
 			{
 				// The position comes from DataOrder and is corrected for the extra series columns.
 				// If the column's key is not listed, the result is int.MaxValue and nothing
-				// shifts.
+				// shifts. Columns at int.MaxValue have no listed place and never shift.
 				int visibleColumnIndex = GetCrossTableExtraDataColumnVisibleIndex(chartResults.DataOrder, (int)EntityTypeId.etalidGroupPhysical, data.YLablesCount);
 
 				// Increment value of all grid data columns showed after this added column
 				foreach (DevExpress.XtraGrid.Columns.GridColumn col in dataSet.Columns)
 				{
-					if ((col.Tag as GridColumnTag).Visible && (col.Tag as GridColumnTag).VisibleIndex >= visibleColumnIndex)
+					if ((col.Tag as GridColumnTag).Visible && (col.Tag as GridColumnTag).VisibleIndex >= visibleColumnIndex && (col.Tag as GridColumnTag).VisibleIndex != int.MaxValue)
 					{
 						(col.Tag as GridColumnTag).VisibleIndex = (col.Tag as GridColumnTag).VisibleIndex + 1;
 					}
@@ -1190,7 +1190,7 @@ namespace Norravo.DRANENEX.Windows.Helpers
 				// Increment value of all grid data columns showed after this added column
 				foreach (DevExpress.XtraGrid.Columns.GridColumn col in dataSet.Columns)
 				{
-					if ((col.Tag as GridColumnTag).Visible && (col.Tag as GridColumnTag).VisibleIndex >= visibleColumnIndex)
+					if ((col.Tag as GridColumnTag).Visible && (col.Tag as GridColumnTag).VisibleIndex >= visibleColumnIndex && (col.Tag as GridColumnTag).VisibleIndex != int.MaxValue)
 					{
 						(col.Tag as GridColumnTag).VisibleIndex = (col.Tag as GridColumnTag).VisibleIndex + 1;
 					}
@@ -1224,7 +1224,7 @@ namespace Norravo.DRANENEX.Windows.Helpers
 				// Increment value of all grid data columns showed after this added column
 				foreach (DevExpress.XtraGrid.Columns.GridColumn col in dataSet.Columns)
 				{
-					if ((col.Tag as GridColumnTag).Visible && (col.Tag as GridColumnTag).VisibleIndex >= visibleColumnIndex)
+					if ((col.Tag as GridColumnTag).Visible && (col.Tag as GridColumnTag).VisibleIndex >= visibleColumnIndex && (col.Tag as GridColumnTag).VisibleIndex != int.MaxValue)
 					{
 						(col.Tag as GridColumnTag).VisibleIndex = (col.Tag as GridColumnTag).VisibleIndex + 1;
 					}

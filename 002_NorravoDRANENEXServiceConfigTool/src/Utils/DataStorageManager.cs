@@ -208,15 +208,15 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils
                 List<string> dropStatements;
                 error = importExport.ExportTables(filePath, out tableNames, out dropStatements);
 
-                // Only write and connection failures stop the export. Any other result is reported
-                // and the export carries on.
+                // Only write and connection failures stop the export here. Any other result is
+                // reported first.
                 if (!IsFileAndDBErrorOk(error, 5))
                 {
                     return ConfigToolError.ExportUnsuccesful;
                 }
 
                 // Per-table data and views are written only when the table step returned NoError.
-                // Any other non-fatal result skips them and still reports success.
+                // Any other result leaves the file incomplete, so the export is unsuccessful.
                 if (error == ImportExportError.NoError)
                 {
                     if (tableNames != null && tableNames.Count > 0)
@@ -242,6 +242,10 @@ namespace Norravo.DRANENEX.ServiceConfigTool.Utils
                     {
                         return ConfigToolError.ExportUnsuccesful;
                     }
+                }
+                else
+                {
+                    return ConfigToolError.ExportUnsuccesful;
                 }
 
                 return ConfigToolError.ExportSuccesful;

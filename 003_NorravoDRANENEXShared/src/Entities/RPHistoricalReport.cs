@@ -120,8 +120,6 @@ namespace Norravo.DRANENEX.Shared.Entities
 
         public void UpdateGetHistoricalDataStarted()
         {
-            // The error code is not passed on to the event arguments, so handlers always see the
-            // default ReturnErrorCode.
             this.FireGetHistoricalDataStarted(ErrorCode.OperationStarted);
         }
 
@@ -134,7 +132,7 @@ namespace Norravo.DRANENEX.Shared.Entities
         {
             if (this.GetHistoricalDataStarted != null)
             {
-                this.GetHistoricalDataStarted(this, new HistoricalReportEventArgs(this));
+                this.GetHistoricalDataStarted(this, new HistoricalReportEventArgs(this, RequestAction.RPGetHistoricalReport, RequestIdType.NullValue, error));
             }
         }
 
@@ -142,7 +140,7 @@ namespace Norravo.DRANENEX.Shared.Entities
         {
             if (this.GetHistoricalDataFinished != null)
             {
-                this.GetHistoricalDataFinished(this, new HistoricalReportEventArgs(this));
+                this.GetHistoricalDataFinished(this, new HistoricalReportEventArgs(this, RequestAction.RPGetHistoricalReport, RequestIdType.NullValue, error));
             }
         }
 
